@@ -1,0 +1,7 @@
+public static class ArgumentChecker
+{
+	public static bool HasNoArguments(string[] args)
+	{
+		return args == null || args.Length == 0;
+	}
+}

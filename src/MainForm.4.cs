@@ -1,0 +1,202 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+
+/// <summary>
+/// Ana form
+/// </summary>
+public partial class MainForm : Form
+{
+    #region Events
+    private void OnRowSelected(object sender, DataGridViewCellCancelEventArgs e)
+    {
+        ValidateRow(resultsGrid.Rows[e.RowIndex]);
+    }
+
+    private void ValidateCell(object sender, DataGridViewCellValidatingEventArgs e)
+    {
+        try
+        {
+            if (0 <= e.ColumnIndex && e.ColumnIndex <= 2 && e.RowIndex >= 0)
+            {
+                string enteredValue = (string)e.FormattedValue;
+                SetCellError(e.RowIndex, e.ColumnIndex, enteredValue);
+
+                e.Cancel = false;
+            }
+        }
+        catch (Exception ex)
+        {
+            LogEntry(null, SetupTool.Properties.Strings.setinf8 + ex.Message);
+        }
+    }
+
+    private void CommitCurrentCellEdit(object sender, EventArgs e)
+    {
+        try
+        {
+            int rowIndex = -1;
+            int colIndex = -1;
+            bool isEditedState = false;
+
+            if (resultsGrid.CurrentCell is DataGridViewComboBoxCell && resultsGrid.IsCurrentCellDirty)
+            {
+                resultsGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                resultsGrid.EndEdit();
+                isEditedState = true;
+                hasPendingEdit = true;
+            }
+            if (isEditedState && resultsGrid.CurrentCell != null)
+            {
+                rowIndex = resultsGrid.CurrentCell.RowIndex;
+                colIndex = resultsGrid.CurrentCell.ColumnIndex;
+                if (rowIndex >= 0 && colIndex == 2)
+                    ExportRow(resultsGrid.Rows[rowIndex], false);
+            }
+        }
+        catch (Exception ex)
+        {
+            LogEntry(null, "Bir hata oluştu\n" + ex.Message);
+        }
+    }
+
+    private void ShowCellInfo(object sender, EventArgs e)
+    {
+        int rowIndex = resultsGrid.CurrentCell.RowIndex;
+        int colIndex = resultsGrid.CurrentCell.ColumnIndex;
+        if (colIndex == 1 || colIndex == 2)
+            LogMessage(LiteralProvider.b("", 10) + ReadGridCell(rowIndex, colIndex));
+    }
+
+    /// <summary>
+    /// tabloya satır eklendiği zaman
+    /// </summary>
+    void OnRowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+    {
+        hasPendingEdit = true;
+    }
+
+    void OnRowChanged(object sender, DataGridViewRowEventArgs e)
+    {
+        hasPendingEdit = true;
+    }
+
+    private void OnRowLeave(object sender, DataGridViewRowEventArgs e)
+    {
+        hasPendingEdit = true;
+    }
+
+    void OnCellEnter(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    /// <summary>
+    /// bir hücreye tıklandığı zaman
+    /// </summary>
+    private void OnCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        hasPendingEdit = true;
+        int rowIndex = e.RowIndex;
+        int colIndex = e.ColumnIndex;
+        if (colIndex == 1 || colIndex == 2)
+            LogMessage(LiteralProvider.b("", 3) + ReadGridCell(rowIndex, colIndex));
+    }
+    #endregion
+    #region Yardımcılar
+    private static string GetAttributeValue(XmlNode node, string name)
+    {
+        try
+        {
+            if (!string.IsNullOrEmpty(name) && node != null)
+            {
+                XmlAttributeCollection attributes = node.Attributes;
+                if (attributes != null)
+                {
+                    XmlAttribute attribute = attributes[name];
+                    if (attribute != null)
+                    {
+                        string value = attribute.Value;
+                        if (!string.IsNullOrEmpty(value))
+                            value = value.Trim();
+                        return value;
+                    }
+                }
+            }
+        }
+        catch
+        {
+        }
+        return "";
+    }
+
+    private static int ParseIntOrDefault(string text)
+    {
+        try
+        {
+            if (!string.IsNullOrEmpty(text))
+                return int.Parse(text);
+        }
+        catch
+        {
+        }
+        return -1;
+    }
+
+    private static int NormalizeColumnWidth(int width)
+    {
+        if (width < 8)
+            return 8;
+        if (width > 32)
+            return 32;
+        return width;
+    }
+    #endregion
+    #region Formlar yükleniyor
+    private void LoadGridData()
+    {
+        try
+        {
+            string dataFolder = GetDataFolder();
+            string settingsFile = GetLogFolder();
+            if (!Directory.Exists(dataFolder))
+                Directory.CreateDirectory(dataFolder);
+            LogMessage(LiteralProvider.b("", 12) + settingsFile);
+            XmlDocument document = new XmlDocument();
+            document.XmlResolver = null;
+            if (File.Exists(settingsFile))
+                document.Load(settingsFile);
+            else
+                document.LoadXml(Footer);
+            XmlNodeList nodes = document.DocumentElement.SelectNodes(LiteralProvider.b("", 12));
+            int count = 0;
+            foreach (XmlNode serverXmlNode in nodes)
+            {
+                string onclick = GetAttributeValue(serverXmlNode, "type");
+                onclick = SanitizeName(onclick);
+                string ip = GetAttributeValue(serverXmlNode, "ip");
+                string acik = GetAttributeValue(serverXmlNode, "description");
+                int rowNumber = resultsGrid.Rows.Add();
+                DataGridViewRow row = resultsGrid.Rows[rowNumber];
+                SetRowValues(row, (onclick), (ip), (acik));
+                count++;
+                if (count >= 32)
+                    break;
+            }
+            while (count < 32)
+            {
+                int rowNumber = resultsGrid.Rows.Add();
+                DataGridViewRow row = resultsGrid.Rows[rowNumber];
+                SetRowValues(row, "", "", LiteralProvider.b("", 12));
+                count++;
+            }
+        }
+        catch (Exception ex)
+        {
+            LogEntry(null, SetupTool.Properties.Strings.setinf9);
+            LogEntry(null, LiteralProvider.b("", 12) + GetLogFolder());
+            LogEntry(null, ex.Message);
+        }
+    }
+    #endregion
+}

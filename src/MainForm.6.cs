@@ -1,0 +1,280 @@
+using System;
+using System.Net;
+using System.Windows.Forms;
+
+public partial class MainForm : Form
+{
+    #region "函數區"
+
+    //找出字串子集出現次數
+    private static int CountChar(char c_subStr, string _SourceStirng)
+    {
+        int _count = 0;
+        try
+        {
+            if (!String.IsNullOrEmpty(_SourceStirng))
+            {
+                int _lens = _SourceStirng.Length;
+                for (int i=0; i < _lens;i++ )
+                {
+                    if (_SourceStirng[i] == c_subStr)
+                    {
+                        _count++; 
+                    }
+                }
+            }
+        }
+        catch
+        {
+
+        }
+        return _count;
+    }
+
+    private static string AppendSuffixIfMissing(string _Ip)
+    {
+        if (string.IsNullOrEmpty(_Ip))
+        {
+            return _Ip;
+        }
+
+        int _dotCount = CountChar('.', _Ip);
+        bool _endsWithSuffix = _Ip.EndsWith(LiteralProvider.Get("", 18));
+
+        if (_dotCount == 0)
+        {
+            if (!_endsWithSuffix)
+            {
+                _Ip += LiteralProvider.Get("", 18);
+            }
+        }
+        else if (_dotCount == 1)
+        {
+            if (_endsWithSuffix)
+            {
+                _Ip += LiteralProvider.Get("", 18);
+            }
+            else
+            {
+                _Ip += LiteralProvider.Get("", 18);
+            }
+        }
+        else if (_dotCount == 2)
+        {
+            if (_endsWithSuffix)
+            {
+                _Ip += LiteralProvider.Get("", 18);
+            }
+            else
+            {
+                _Ip += LiteralProvider.Get("", 18);
+            }
+        }
+        else if (_dotCount == 3)
+        {
+            if (_endsWithSuffix)
+            {
+                _Ip += LiteralProvider.Get("", 18);
+            }
+        }
+
+        return _Ip;
+    }
+
+    private static bool IsValidAddress(string _Ip)
+    {
+        return true;
+    }
+
+    private static string SanitizeName(string _Name)
+    {
+        if (!string.IsNullOrEmpty(_Name))
+        {
+            char[] _chars = invalidChars;
+            for (int i = 0; i < _chars.Length; i++)
+            {
+                _Name = _Name.Replace(_chars[i], '_');
+            }
+        }
+        return _Name;
+    }
+
+    #region "IPv4轉換副函數區"
+    private static string GetNetworkAddress(string _Ip, int _cidr)
+    {
+        string _neIpSubnet = "";
+        try
+        {
+            if (!string.IsNullOrEmpty(_Ip) && (_cidr <= 32) && (_cidr >= 8))
+            {
+                byte[] _SubIpByte = System.Net.IPAddress.Parse(_Ip).GetAddressBytes();
+
+                byte[] _CidrArray = CidrConverter.ToMaskBytes(_cidr);
+
+                if (ByteArrayHelper.GetLength(_SubIpByte) == 4 && ByteArrayHelper.GetLength(_CidrArray) == 4)
+                {
+                    byte[] _TEMP = new byte[4];
+
+                    for (int i = 0; i < 4; i++)
+                    {
+                        _TEMP[i] = (byte)(_SubIpByte[i] & _CidrArray[i]);
+                    }
+
+                    System.Net.IPAddress _tempip = new System.Net.IPAddress(_TEMP);
+                    _neIpSubnet = _tempip.ToString();
+                }
+            }
+        }
+        catch { }
+        return _neIpSubnet;
+    }
+
+    private static string GetBroadcastAddress(string _Ip, int _cidr)
+    {
+        string _neIpSubnet = "";
+        try
+        {
+            if (!string.IsNullOrEmpty(_Ip) && (_cidr <= 32) && (_cidr >= 8))
+            {
+                byte[] _SubIpByte = System.Net.IPAddress.Parse(_Ip).GetAddressBytes();
+
+                byte[] _CidrArray = CidrConverter.ToMaskBytes(_cidr);
+
+                if (ByteArrayHelper.GetLength(_SubIpByte) == 4 && ByteArrayHelper.GetLength(_CidrArray) == 4)
+                {
+                    byte[] _TEMP = new byte[4];
+
+                    int i = 0;
+
+
+                    for (i = 0; i < 4; i++)
+                    {
+                        // 這裡設計概念是將所有byte 取出後 轉成
+                        _TEMP[i] = (byte)(_SubIpByte[i] | ~_CidrArray[i]);
+                    }
+
+                    System.Net.IPAddress _tempip = new System.Net.IPAddress(_TEMP);
+                    _neIpSubnet = _tempip.ToString();
+                }
+            }
+        }
+        catch { }
+        return _neIpSubnet;
+    }
+
+    #endregion 
+
+    private bool ValidateAndReport()
+    {
+        bool _chang_or_not = false;
+        string _MessageString = "";
+
+        if (firstOptionRadio.Checked == true)
+        {
+            _chang_or_not = true;
+            _MessageString = LiteralProvider.Get("", 8);
+        }
+
+        if (thirdOptionRadio.Checked == true && secondOptionRadio.Checked == true)
+        {
+            _chang_or_not = true;
+            _MessageString = LiteralProvider.Get("", 8);
+        }
+
+        if (_chang_or_not == false)
+        {
+            return true;
+        }
+
+        if (CountValidRows(resultsGrid) == 0)
+        {
+            MessageBox.Show(_MessageString + LiteralProvider.Get("", 8), LiteralProvider.Get("", 8));
+            return false;
+        }
+
+        int _failCount = CountMatchingRows(resultsGrid);
+        if (_failCount <= 0)
+        {
+            return true;
+        }
+
+        string _unit;
+        if (_failCount == 1)
+        {
+            _unit = LiteralProvider.Get("", 8);
+        }
+        else
+        {
+            _unit = LiteralProvider.Get("", 8);
+        }
+
+        MessageBox.Show(_MessageString + LiteralProvider.Get("", 8) + _failCount.ToString() + LiteralProvider.Get("", 8) + _unit + LiteralProvider.Get("", 8), LiteralProvider.Get("", 8));
+        return false;
+    }
+
+
+    //取出DataGrid內容
+    private static int CountMatchingRows(System.Windows.Forms.DataGridView A_0)
+    {
+        int re_count = 0;
+
+        if (A_0 != null && A_0.Rows != null && A_0.Rows.Count > 0)
+        {
+            for (int i = 0; i < A_0.Rows.Count; ++i)
+            {
+                System.Windows.Forms.DataGridViewRow _temprw = A_0.Rows[i];
+
+                if (!ValidateRow(_temprw))
+                {
+                    re_count = re_count + 1;
+                }
+            }
+
+        }
+        return re_count;
+    }
+
+
+    private static int CountValidRows(System.Windows.Forms.DataGridView A_0)
+    {
+        //計算總共有效執行次數
+        int re_count = 0;
+        if (A_0 != null && A_0.Rows != null && A_0.Rows.Count > 0)
+        {
+            System.Windows.Forms.DataGridViewCellCollection _rwcell;
+            for (int i = 0; i < A_0.Rows.Count; ++i)
+            {
+                //逐行執行
+                _rwcell = A_0.Rows[i].Cells;
+
+                if (_rwcell != null)
+                {
+                    if (_rwcell.Count >= 2)
+                    {
+                        string _type = (string)_rwcell[0].Value;
+                        string _ipd = (string)_rwcell[1].Value;
+                        string _subd = (string)_rwcell[2].Value;
+
+                        if (ValidateAddressParts(_type, _ipd, _subd) && HasRequiredValues(_ipd, _subd))
+                        {
+                            re_count = re_count + 1;
+                        }
+                       
+                    }
+
+
+
+                }
+            }
+    
+
+        }
+
+        return re_count;
+
+    }
+
+    #endregion
+
+
+}

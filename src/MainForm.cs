@@ -1,0 +1,279 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+
+using Microsoft.Win32;
+
+public partial class MainForm : Form
+{
+    private void ConfirmClose (object sender, FormClosingEventArgs e)
+    {
+        if (IsLoaded || IsCompact)
+        {
+            return;
+        }
+
+        DialogResult result = MessageBox.Show("", "", MessageBoxButtons.YesNoCancel);
+        if (result == DialogResult.No)
+        {
+            e.Cancel = false;
+            return;
+        }
+
+        if (result == DialogResult.Cancel)
+        {
+            e.Cancel = true;
+            LogMessage("");
+            return;
+        }
+
+        if (result != DialogResult.Yes)
+        {
+            return;
+        }
+
+        if (this.ValidateInput())
+        {
+            e.Cancel = false;
+            return;
+        }
+
+        e.Cancel = true;
+        if (this.i())
+        {
+            int index = this.FindPreviousTab(advancedTab, -1);
+            if (index != -1)
+            {
+                mainTabs.SelectedIndex = index;
+            }
+        }
+        else if (this.k())
+        {
+            if (this.FindNextTab(generalTab, -1) != -1)
+            {
+                mainTabs.SelectedTab = generalTab;
+            }
+        }
+    }
+
+    public bool ParseArguments (string[] args)
+    {
+        currentKey = "";
+        if (args == null || args.Length < 1)
+        {
+            LogWarning("");
+            return false;
+        }
+
+        for (int index = 1; index < args.Length; index++)
+        {
+            string argument = args[index].Trim();
+            LogMessage("" + argument + "");
+            string[] parts = argument.Split(new char[]{'='}, StringSplitOptions.None);
+            string name = parts.Length > 1 ? parts[0] + "" : parts[0];
+            string value = parts.Length > 1 ? parts[1] : "";
+            value = StripQuotes(value);
+            bool handled = false;
+            if (string.Compare(name, "", true) == 0)
+            {
+                if (string.Compare(value, "", true) == 0)
+                {
+                    value = "";
+                }
+
+                currentKey = value;
+                handled = true;
+            }
+            else if (string.Compare(name, z.jt, true) == 0)
+            {
+                handled = true;
+            }
+
+            if (!handled)
+            {
+                LogWarning("" + args[index] + "");
+            }
+        }
+
+        return true;
+    }
+
+    private static string StripQuotes (string value)
+    {
+        if (string.IsNullOrEmpty(value))
+        {
+            return value;
+        }
+
+        if (value.Contains(LiteralProvider.b("", 12)))
+        {
+            value = value.Replace(LiteralProvider.b("", 12), "");
+        }
+
+        return value;
+    }
+
+    private void RefreshAll (object sender, EventArgs e)
+    {
+        this.f();
+        this.hv();
+        this.DisplayItems();
+    }
+
+    private void ReleaseResources (object sender, EventArgs e)
+    {
+        FileLogger.f();
+    }
+
+    private void SaveSettings (object sender, EventArgs e)
+    {
+        ResolveLogFolder();
+    }
+
+    private void LoadSettings (object sender, EventArgs e)
+    {
+        ChooseLogFolder();
+    }
+
+    private void AcceptAndClose (object sender, EventArgs e)
+    {
+        LogStartupMessage();
+        LogMessage("");
+        if (!this.ValidateInput())
+        {
+            return;
+        }
+
+        IsLoaded = true;
+        this.DialogResult = DialogResult.OK;
+        this.Close();
+    }
+
+    private void ShowTimestampedMessage (object sender, EventArgs e)
+    {
+        this.Update();
+        try
+        {
+            MessageBox.Show("" + GetBuildTimeText() + "" + DateTime.Now.ToString(Caption, DateTimeFormatInfo.InvariantInfo), "", MessageBoxButtons.OK);
+        }
+        catch { }
+    }
+
+    private void RunPostLoadStep (object sender, EventArgs e)
+    {
+        a5();
+    }
+
+    private void RunSecondaryStep (object sender, EventArgs e)
+    {
+        a4();
+    }
+
+    private void RunQueuedStep (object sender, EventArgs e)
+    {
+        ShowAboutMessage();
+    }
+
+    private void RunDeferredStep (object sender, EventArgs e)
+    {
+        ShowHelp();
+    }
+
+    private void RunCleanupStep (object sender, EventArgs e)
+    {
+        BuildReport();
+    }
+
+    private void RunInitStep (object sender, EventArgs e)
+    {
+        g();
+    }
+
+    private void RunRefreshStep (object sender, EventArgs e)
+    {
+        ShowInfoMessage();
+    }
+
+    private void RunFinalStep (object sender, EventArgs e)
+    {
+        ShowReport();
+    }
+
+    private void RunShutdownStep (object sender, EventArgs e)
+    {
+        a3();
+    }
+
+    private void RegisterStartupPath ()
+    {
+        try
+        {
+            string folder = Path.GetDirectoryName(Application.ExecutablePath);
+            bool registered = false;
+            RegistryKey baseKey = null;
+            RegistryKey subKey = null;
+            try
+            {
+                baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                if (baseKey != null)
+                {
+                    subKey = baseKey.OpenSubKey(ReadOnlyKey, false);
+                    if (subKey != null && string.Compare((string)subKey.GetValue(""), folder, true) == 0)
+                    {
+                        registered = true;
+                    }
+                }
+            }
+            catch {}
+            finally
+            {
+                if (subKey != null)
+                {
+                    subKey.Close();
+                    subKey = null;
+                }
+
+                if (baseKey != null)
+                {
+                    baseKey.Close();
+                    baseKey = null;
+                }
+            }
+
+            if (registered)
+            {
+                return;
+            }
+
+            try
+            {
+                baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                if (baseKey != null)
+                {
+                    subKey = baseKey.CreateSubKey(ReadOnlyKey);
+                    if (subKey != null)
+                    {
+                        subKey.SetValue("", folder, RegistryValueKind.String);
+                    }
+                }
+            }
+            catch {}
+            finally
+            {
+                if (subKey != null)
+                {
+                    subKey.Close();
+                    subKey = null;
+                }
+
+                if (baseKey != null)
+                {
+                    baseKey.Close();
+                    baseKey = null;
+                }
+            }
+        }
+        catch {}
+    }
+}

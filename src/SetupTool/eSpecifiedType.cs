@@ -1,0 +1,16 @@
+using System.Net.NetworkInformation;
+
+namespace SetupTool
+{
+	public enum eSpecifiedType
+	{
+		None,
+
+		SpecifiedIP,
+
+		Wireless,
+		Wired,
+		VPN,
+		Default
+	}
+}
