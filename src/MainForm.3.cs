@@ -25,7 +25,7 @@ public partial class MainForm : Form {
       string detail = "";
       try{
          var report = new System.Text.StringBuilder();
-         if (this.IsFirstModeEnabled() && !this.IsThirdModeEnabled()) {
+         if (this.IsSupportedVersion() && !this.IsPrimaryMode()) {
             report.AppendLine("");
             report.AppendLine("");
             report.AppendLine("");
@@ -33,11 +33,11 @@ public partial class MainForm : Form {
             MessageBox.Show(report.ToString(), "", MessageBoxButtons.OK);
             return;
          }
-         if (this.IsFirstModeEnabled() && !this.IsThirdModeEnabled() && !this.IsSecondModeEnabled()) {
+         if (this.IsSupportedVersion() && !this.IsPrimaryMode() && !this.IsSixNotSelected()) {
             MessageBox.Show(report.ToString(), "", MessageBoxButtons.OK);
             return;
          }
-         if (!this.IsFirstModeEnabled()) {
+         if (!this.IsSupportedVersion()) {
             report.AppendLine("");
             report.AppendLine("");
             report.AppendLine("");
@@ -46,9 +46,9 @@ public partial class MainForm : Form {
          report.AppendLine("");
          report.AppendLine("");
          detail = "";
-         if (this.IsThirdModeEnabled() && this.IsSecondModeEnabled()) {
+         if (this.IsPrimaryMode() && this.IsSixNotSelected()) {
             detail = "";
-         } else if (!this.IsThirdModeEnabled()) {
+         } else if (!this.IsPrimaryMode()) {
             detail = "";
          } else {
             detail = "";
@@ -60,15 +60,15 @@ public partial class MainForm : Form {
          report.AppendLine("");
          report.AppendLine("");
          report.AppendLine("");
-         report.AppendLine(GetReportDetails());
+         report.AppendLine(SystemInfo.GetFullOsDescription());
          report.AppendLine("");
          report.AppendLine("");
          report.AppendLine("");
-         if (!this.IsFirstModeEnabled() || firstOptionRadio.Checked) {
+         if (!this.IsSupportedVersion() || firstOptionRadio.Checked) {
             report.AppendLine("");
             report.AppendLine("");
          }
-         if (!this.IsFirstModeEnabled() || thirdOptionRadio.Checked) {
+         if (!this.IsSupportedVersion() || thirdOptionRadio.Checked) {
             report.AppendLine("");
             report.AppendLine("");
          }
@@ -111,7 +111,7 @@ public partial class MainForm : Form {
             int rowIndex = this.resultsGrid.CurrentCell.RowIndex;
             int columnIndex = this.resultsGrid.CurrentCell.ColumnIndex;
             if (rowIndex >= 0 && columnIndex == 1) {
-               this.ExportRow(this.resultsGrid.Rows[rowIndex], false);
+               ExportRow(this.resultsGrid.Rows[rowIndex], false);
             }
             hasPendingEdit = true;
          }

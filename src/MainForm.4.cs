@@ -157,8 +157,8 @@ public partial class MainForm : Form
     {
         try
         {
-            string dataFolder = GetDataFolder();
-            string settingsFile = GetLogFolder();
+            string dataFolder = GetExportFolder();
+            string settingsFile = GetExportFilePath();
             if (!Directory.Exists(dataFolder))
                 Directory.CreateDirectory(dataFolder);
             LogMessage(LiteralProvider.b("", 12) + settingsFile);
@@ -194,7 +194,7 @@ public partial class MainForm : Form
         catch (Exception ex)
         {
             LogEntry(null, SetupTool.Properties.Strings.setinf9);
-            LogEntry(null, LiteralProvider.b("", 12) + GetLogFolder());
+            LogEntry(null, LiteralProvider.b("", 12) + GetExportFilePath());
             LogEntry(null, ex.Message);
         }
     }

@@ -108,7 +108,7 @@ public partial class MainForm : Form
     {
       typeCell.Items.Add(length.ToString());
     }
-    prefixLength = ToPrefixLength(ParsePrefixText(type));
+    prefixLength = NormalizeColumnWidth(ParseIntOrDefault(type));
     typeCell.Value = typeCell.Items[prefixLength - 8];
     value = AppendSuffixIfMissing(value);
     WriteCellText(row, 3, GetNetworkAddress(value, prefixLength));
@@ -235,7 +235,7 @@ public partial class MainForm : Form
         WriteCellText(row, 4, "");
         return;
       }
-      prefixLength = ToPrefixLength(ParsePrefixText(type));
+      prefixLength = NormalizeColumnWidth(ParseIntOrDefault(type));
       value = AppendSuffixIfMissing(value);
       WriteCellText(row, 3, GetNetworkAddress(value, prefixLength));
       WriteCellText(row, 4, GetBroadcastAddress(value, prefixLength));

@@ -113,8 +113,8 @@ public partial class MainForm : Form
     /// </summary>
     private void InitializeForm()
     {
-        this.y();
-        this.x();
+        this.LoadPages();
+        this.ApplyPages();
         RefreshNetworkState();
     }
 
@@ -128,7 +128,7 @@ public partial class MainForm : Form
         try
         {
             _Out = new StringBuilder();
-            if (!h() || k())
+            if (!IsSupportedVersion() || IsOptionEnabled())
             {
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
@@ -137,14 +137,14 @@ public partial class MainForm : Form
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
             }
-            if (!h() || j())
+            if (!IsSupportedVersion() || IsPrimaryMode())
             {
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
             }
-            if (!h() || i())
+            if (!IsSupportedVersion() || IsSixNotSelected())
             {
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
@@ -167,7 +167,7 @@ public partial class MainForm : Form
     /// <returns>ネットワークのクラス</returns>
     private eNetworkClass GetNetworkClass()
     {
-        return NetworkClassConverter.ParseClass(classSelector.Text);
+        return NetworkClassConverter.FromPrefixLength((int)classSelector.Value);
     }
 
     /// <summary>

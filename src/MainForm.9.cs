@@ -11,7 +11,7 @@ public partial class MainForm : Form
 		int literalKey = 18;
 		try
 		{
-			if (!this.HasSectionFilter() || this.ShowsFirstSection())
+			if (!this.IsSupportedVersion() || this.IsOptionEnabled())
 			{
 				stringBuilder.AppendLine(LiteralProvider.b("\u0005\u0006\u001c\u0013|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
@@ -32,14 +32,14 @@ public partial class MainForm : Form
 				stringBuilder.AppendLine(LiteralProvider.b("\r\u0003\u0007\u001b|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
 			}
-			if (!this.HasSectionFilter() || this.ShowsSecondSection())
+			if (!this.IsSupportedVersion() || this.IsPrimaryMode())
 			{
 				stringBuilder.AppendLine(LiteralProvider.b("\u0004\u000f\r\u0014\t|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
 				stringBuilder.AppendLine(LiteralProvider.b("\u000f\u0011\u001a\u001a\t|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
 			}
-			if (!this.HasSectionFilter() || this.ShowsThirdSection())
+			if (!this.IsSupportedVersion() || this.IsSixNotSelected())
 			{
 				stringBuilder.AppendLine(LiteralProvider.b("\u000f\u0011\u001a\u001a\t|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
@@ -104,7 +104,7 @@ public partial class MainForm : Form
 		{
 			return;
 		}
-		this.ApplySelectedVersion();
+		this.ApplyTabState();
 	}
 
 	private void ShowAboutMessage()
@@ -136,7 +136,7 @@ public partial class MainForm : Form
 
 	private void InitializeVersionState()
 	{
-		this.LoadVersionState();
+		this.ApplyVersionSelection();
 	}
 
 	private void SyncRadioButtonsFromVersion()

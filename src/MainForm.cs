@@ -7,6 +7,73 @@ using Microsoft.Win32;
 
 public partial class MainForm : Form
 {
+    private static readonly string Caption = "yyyy-MM-dd HH:mm:ss";
+    private static readonly string ReadOnlyKey = @"SOFTWARE\SetupTool";
+    private static readonly string Prefix = "    ";
+    private static readonly char[] invalidChars = { '<', '>', '&', '"', '\'' };
+    private const string Header = "<?xml version=\"1.0\" encoding=\"utf-8\"?><SetupTool />";
+    private const string Footer = Header;
+    private static bool IsEnabled;
+    private static LogEventHandler logHandlers;
+
+    private bool IsLoaded;
+    private bool IsCompact;
+    private bool hasPendingEdit;
+    private bool isIpFieldsEnabled;
+    private string currentKey;
+    private string keyAlpha;
+    private string keyBeta;
+    private string keyGamma;
+    private string keyDelta;
+    private string Title = "";
+    private string applicationName;
+    private string companyName;
+    private string productName;
+    private SetupTool.AddressList dataSource = new SetupTool.AddressList();
+    private SetupTool.AddressListView presenter;
+    private System.Collections.ArrayList pendingItems;
+
+    public MainForm()
+    {
+        InitializeComponent();
+        BindRadioEvents();
+        BindRadioEvents2();
+        InitializeForm2();
+        ParseArguments(Environment.GetCommandLineArgs());
+        SetupRegistry.LoadConfiguration(currentKey);
+        keyAlpha = SetupRegistry.GetEdition();
+        keyBeta = SetupRegistry.GetSpecifiedAddressType();
+        keyGamma = SetupRegistry.GetServerAddress();
+        keyDelta = SetupRegistry.GetNetworkClass();
+        LocalizeRadioButtons();
+        RefreshVersionSelection();
+        ApplyTabState();
+        if (SetupRegistry.IsConfigured)
+        {
+            DisableVersionOptions();
+        }
+        InitializeForm();
+        LoadSpecifiedType();
+        LoadGridData();
+        LoadProductInfo();
+    }
+
+    private bool IsOptionSelected()
+    {
+        return FirstOptionRadio.Checked || SecondOptionRadio.Checked || ThirdOptionRadio.Checked ||
+            FourthOptionRadio.Checked || FifthOptionRadio.Checked || SixthOptionRadio.Checked;
+    }
+
+    private string GetExportFolder()
+    {
+        return Path.Combine(PathResolver.ResolveFolder(PathResolver.FolderKind.CommonDocuments), "SetupTool");
+    }
+
+    private string GetExportFilePath()
+    {
+        return Path.Combine(GetExportFolder(), "Addresses.xml");
+    }
+
     private void ConfirmClose (object sender, FormClosingEventArgs e)
     {
         if (IsLoaded || IsCompact)
@@ -40,17 +107,17 @@ public partial class MainForm : Form
         }
 
         e.Cancel = true;
-        if (this.i())
+        if (this.IsSixNotSelected())
         {
-            int index = this.FindPreviousTab(advancedTab, -1);
+            int index = this.GetTabIndex(advancedTab, -1);
             if (index != -1)
             {
                 mainTabs.SelectedIndex = index;
             }
         }
-        else if (this.k())
+        else if (this.IsOptionEnabled())
         {
-            if (this.FindNextTab(generalTab, -1) != -1)
+            if (this.GetTabIndex(generalTab, -1) != -1)
             {
                 mainTabs.SelectedTab = generalTab;
             }
@@ -116,9 +183,9 @@ public partial class MainForm : Form
 
     private void RefreshAll (object sender, EventArgs e)
     {
-        this.f();
-        this.hv();
-        this.DisplayItems();
+        this.LoadPages();
+        this.ApplyPages();
+        this.LoadSpecifiedType();
     }
 
     private void ReleaseResources (object sender, EventArgs e)
@@ -162,12 +229,12 @@ public partial class MainForm : Form
 
     private void RunPostLoadStep (object sender, EventArgs e)
     {
-        a5();
+        StoreSpecifiedType();
     }
 
     private void RunSecondaryStep (object sender, EventArgs e)
     {
-        a4();
+        StoreServerAddress();
     }
 
     private void RunQueuedStep (object sender, EventArgs e)
@@ -187,7 +254,7 @@ public partial class MainForm : Form
 
     private void RunInitStep (object sender, EventArgs e)
     {
-        g();
+        ShowSummary();
     }
 
     private void RunRefreshStep (object sender, EventArgs e)
@@ -202,7 +269,7 @@ public partial class MainForm : Form
 
     private void RunShutdownStep (object sender, EventArgs e)
     {
-        a3();
+        RegisterStartupPath();
     }
 
     private void RegisterStartupPath ()

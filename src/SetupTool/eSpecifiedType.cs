@@ -1,4 +1,7 @@
+using System.Collections;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Windows.Forms;
 
 namespace SetupTool
 {
@@ -12,5 +15,61 @@ namespace SetupTool
 		Wired,
 		VPN,
 		Default
+	}
+}
+
+namespace SetupTool
+{
+	/// <summary>
+	/// The IPv4 addresses of this machine, offered for a specified address.
+	/// </summary>
+	public class AddressList
+	{
+		private readonly ArrayList addresses = new ArrayList();
+
+		public void d()
+		{
+			addresses.Clear();
+			foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
+			{
+				foreach (UnicastIPAddressInformation information in networkInterface.GetIPProperties().UnicastAddresses)
+				{
+					string address = information.Address.ToString();
+					if (information.Address.AddressFamily == AddressFamily.InterNetwork && !addresses.Contains(address))
+					{
+						addresses.Add(address);
+					}
+				}
+			}
+		}
+
+		public ArrayList c()
+		{
+			return new ArrayList(addresses);
+		}
+
+		public ArrayList b()
+		{
+			return addresses;
+		}
+	}
+
+	/// <summary>
+	/// Shows the address list in a drop-down list.
+	/// </summary>
+	public class AddressListView
+	{
+		private readonly ComboBox target;
+
+		public AddressListView(ComboBox target)
+		{
+			this.target = target;
+		}
+
+		public void eq(ArrayList items)
+		{
+			target.Items.Clear();
+			target.Items.AddRange(items.ToArray());
+		}
 	}
 }

@@ -1,0 +1,7 @@
+public enum CacheMode
+{
+    None,
+    Localhost,
+    Expanded,
+    All
+}
