@@ -15,4 +15,5 @@ public static class Label
     public const string DateFormat = "yyyyMMdd_HHmmss";
     public const string Suffix = "_x86";
     public const string Extension = ".log";
+    public const string InvalidAddress = "Not a valid IP address, the server address is left unset: ";
 }

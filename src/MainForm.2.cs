@@ -19,10 +19,9 @@ public partial class MainForm : Form
     private void ChooseLogFolder()
     {
         string directory = Title;
-        FolderBrowserDialog dialog;
         try
         {
-            dialog = new FolderBrowserDialog();
+            using FolderBrowserDialog dialog = new FolderBrowserDialog();
             dialog.Description = Label.DefaultDirectory;
             dialog.ShowNewFolderButton = true;
             dialog.SelectedPath = directory;
@@ -68,6 +67,7 @@ public partial class MainForm : Form
         }
 
         Title = directory;
+        IsEnabled = false;
         OpenLogFile(Title);
     }
 
@@ -138,7 +138,7 @@ public partial class MainForm : Form
         DateTime timestamp = DateTime.Now;
         try
         {
-            Process p = Process.GetCurrentProcess();
+            using Process p = Process.GetCurrentProcess();
             timestamp = File.GetLastWriteTime(p.MainModule.FileName);
             buildTimestamp = timestamp.ToString(Caption,
                 System.Globalization.DateTimeFormatInfo.InvariantInfo);
@@ -234,7 +234,6 @@ public partial class MainForm : Form
     private static void InvokeHandlers(LogEntry entry)
     {
         LogEventHandler handler;
-        IsEnabled = false;
         try
         {
             handler = logHandlers;

@@ -27,7 +27,7 @@ public partial class MainForm : Form
 
         if (FirstOptionRadio.Checked && !string.IsNullOrEmpty(AddressTextBox.Text))
             try { SetupRegistry.ServerAddress = IPAddress.Parse(AddressTextBox.Text); }
-            catch { }
+            catch { LogWarning(Prefix + Label.InvalidAddress + AddressTextBox.Text); }
     }
 
     public void LoadSpecifiedType()

@@ -191,6 +191,7 @@ public partial class MainForm : Form
     private void ReleaseResources (object sender, EventArgs e)
     {
         FileLogger.f();
+        IsEnabled = false;
     }
 
     private void SaveSettings (object sender, EventArgs e)

@@ -134,6 +134,10 @@ public static class SetupRegistry
 		catch
 		{
 		}
+		finally
+		{
+			registryKey2?.Close();
+		}
 		LmVersion = SetupTool.eLMVersion.None;
 	}
 	private static void LoadEdition()
@@ -162,6 +166,10 @@ public static class SetupRegistry
 		catch
 		{
 		}
+		finally
+		{
+			registryKey2?.Close();
+		}
 		string text3 = FallbackKeyPath;
 		try
 		{
@@ -179,6 +187,10 @@ public static class SetupRegistry
 		}
 		catch
 		{
+		}
+		finally
+		{
+			registryKey2?.Close();
 		}
 	}
 	private static void LoadSpecifiedAddressType()
@@ -207,6 +219,10 @@ public static class SetupRegistry
 		catch
 		{
 		}
+		finally
+		{
+			registryKey2?.Close();
+		}
 		try
 		{
 			registryKey2 = registryKey.OpenSubKey(FallbackKeyPath);
@@ -223,6 +239,10 @@ public static class SetupRegistry
 		}
 		catch
 		{
+		}
+		finally
+		{
+			registryKey2?.Close();
 		}
 	}
 	private static void LoadServerAddress()
@@ -251,6 +271,10 @@ public static class SetupRegistry
 		catch
 		{
 		}
+		finally
+		{
+			registryKey2?.Close();
+		}
 		string text3 = FallbackKeyPath;
 		try
 		{
@@ -268,6 +292,10 @@ public static class SetupRegistry
 		}
 		catch
 		{
+		}
+		finally
+		{
+			registryKey2?.Close();
 		}
 	}
 	private static void LoadNetworkClass()
@@ -292,6 +320,10 @@ public static class SetupRegistry
 		catch
 		{
 		}
+		finally
+		{
+			registryKey2?.Close();
+		}
 		string name3 = FallbackKeyPath;
 		try
 		{
@@ -308,6 +340,10 @@ public static class SetupRegistry
 		}
 		catch
 		{
+		}
+		finally
+		{
+			registryKey2?.Close();
 		}
 	}
 	public static void SaveSettings()
@@ -378,15 +414,17 @@ public static class SetupRegistry
 		string text = null;
 		try
 		{
-			if (registryKey.OpenSubKey(name) == null)
+			using RegistryKey registryKey2 = registryKey.OpenSubKey(name);
+			if (registryKey2 == null)
 			{
 				return false;
 			}
-			if (registryKey.OpenSubKey(name2) == null)
+			using RegistryKey registryKey3 = registryKey.OpenSubKey(name2);
+			if (registryKey3 == null)
 			{
 				return false;
 			}
-			text = (string)registryKey.GetValue(name3);
+			text = (string)registryKey3.GetValue(name3);
 			if (string.IsNullOrEmpty(text))
 			{
 				return false;

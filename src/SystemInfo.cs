@@ -190,9 +190,9 @@ public static class SystemInfo
         try
         {
             result = "";
-            ManagementObjectSearcher managementObjectSearcher =
+            using ManagementObjectSearcher managementObjectSearcher =
                 new ManagementObjectSearcher(new ObjectQuery(LiteralProvider.b("", 7)));
-            var managementObjectCollection = managementObjectSearcher.Get();
+            using var managementObjectCollection = managementObjectSearcher.Get();
             if (managementObjectCollection.Count > 0)
             {
                 using (var enumerator = managementObjectCollection.GetEnumerator())
