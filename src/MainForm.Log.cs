@@ -90,7 +90,7 @@ public partial class MainForm : Form
 
             try
             {
-                if (z.e() && !z.c())
+                if (Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
                 {
                     suffix = Label.Suffix;
                 }

@@ -152,7 +152,7 @@ public partial class MainForm : Form
                 currentKey = value;
                 handled = true;
             }
-            else if (string.Compare(name, z.jt, true) == 0)
+            else if (string.Compare(name, CommandLine.SilentSwitch, true) == 0)
             {
                 handled = true;
             }

@@ -1,0 +1,4 @@
+public static class CommandLine
+{
+    public const string SilentSwitch = "/silent";
+}
