@@ -8,13 +8,13 @@ public partial class MainForm : Form
 {
     private void StoreSpecifiedType()
     {
-        if (SixthOptionRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.Default; return; }
-        if (FifthOptionRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.Wired; return; }
-        if (FourthOptionRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.Wireless; return; }
+        if (defaultRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.Default; return; }
+        if (wiredRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.Wired; return; }
+        if (wirelessRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.Wireless; return; }
 
-        if (ThirdOptionRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.VPN; return; }
-        if (SecondOptionRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.SpecifiedIP; return; }
-        if (FirstOptionRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.SpecifiedIP; return; }
+        if (vpnRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.VPN; return; }
+        if (addressListRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.SpecifiedIP; return; }
+        if (specifiedIpRadio.Checked) { SetupRegistry.SpecifiedAddressType = eSpecifiedType.SpecifiedIP; return; }
 
         SetupRegistry.SpecifiedAddressType = eSpecifiedType.None;
     }
@@ -22,23 +22,23 @@ public partial class MainForm : Form
     {
         SetupRegistry.ServerAddress = IPAddress.None;
 
-        if (SecondOptionRadio.Checked && TargetComboBox.SelectedIndex >= 0)
-            SetupRegistry.SetServerAddress((string)TargetComboBox.SelectedItem);
+        if (addressListRadio.Checked && AddressListComboBox.SelectedIndex >= 0)
+            SetupRegistry.SetServerAddress((string)AddressListComboBox.SelectedItem);
 
-        if (FirstOptionRadio.Checked && !string.IsNullOrEmpty(AddressTextBox.Text))
+        if (specifiedIpRadio.Checked && !string.IsNullOrEmpty(AddressTextBox.Text))
             try { SetupRegistry.ServerAddress = IPAddress.Parse(AddressTextBox.Text); }
             catch { LogWarning(Prefix + Label.InvalidAddress + AddressTextBox.Text); }
     }
 
     public void LoadSpecifiedType()
     {
-        SixthOptionRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.Default;
-        FifthOptionRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.Wired;
-        FourthOptionRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.Wireless;
-        ThirdOptionRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.VPN;
-        SecondOptionRadio.Checked = false;
-        TargetComboBox.SelectedIndex = -1;
-        FirstOptionRadio.Checked = false;
+        defaultRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.Default;
+        wiredRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.Wired;
+        wirelessRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.Wireless;
+        vpnRadio.Checked = SetupRegistry.SpecifiedAddressType == eSpecifiedType.VPN;
+        addressListRadio.Checked = false;
+        AddressListComboBox.SelectedIndex = -1;
+        specifiedIpRadio.Checked = false;
         AddressTextBox.Text = "";
 
         if (SetupRegistry.SpecifiedAddressType == eSpecifiedType.SpecifiedIP)
@@ -54,12 +54,12 @@ public partial class MainForm : Form
 
             if (isListed)
             {
-                SecondOptionRadio.Checked = true;
-                TargetComboBox.SelectedItem = SetupRegistry.GetServerAddress();
+                addressListRadio.Checked = true;
+                AddressListComboBox.SelectedItem = SetupRegistry.GetServerAddress();
             }
             else
             {
-                FirstOptionRadio.Checked = true;
+                specifiedIpRadio.Checked = true;
                 AddressTextBox.Text = SetupRegistry.GetServerAddress();
             }
         }
@@ -68,34 +68,34 @@ public partial class MainForm : Form
     }
     private void OnSixthOptionChanged(object A_0, EventArgs A_1)
     {
-        if (SixthOptionRadio.Checked)
+        if (defaultRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("BaSbE/Z+Z7cnE9zjPYQyrdIs8ZOO/CC9/SvPzyb1NPiF50UkJ3v2s", 17));
     }
     private void ConnectionSettings(object A_0, EventArgs A_1)
     {
-        if (FifthOptionRadio.Checked)
+        if (wiredRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("fHl3ME0BRP+arRtwyP2Bj8ijTsE6xZ9PomTau2PPDzAn3J", 11));
     }
     private void OnFourthOptionChanged(object A_0, EventArgs A_1)
     {
-        if (FourthOptionRadio.Checked)
+        if (wirelessRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("dX1cTgAGVcKooNcaw5GFSUQW6EIIlWYZpZ/pm/8Tq5CXzU0MyWWbU", 19));
     }
     private void OnThirdOptionChanged(object A_0, EventArgs A_1)
     {
-        if (ThirdOptionRadio.Checked)
+        if (vpnRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("D5/YIyH+ZJ9gkAgUvDpTfzh2KZt6jx2LNrde0+i4p69octqrDFObFw", 0));
     }
     private void OnSecondOptionChanged(object A_0, EventArgs A_1)
     {
-        if (SecondOptionRadio.Checked)
+        if (addressListRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("uZytNoVA+39ToHWpRaI9GtpD6bLDRyyf/Z3vUVIzhFL3KQ", 4));
 
         this.UpdateInputStates();
     }
     private void OnFirstOptionChanged(object A_0, EventArgs A_1)
     {
-        if (FirstOptionRadio.Checked)
+        if (specifiedIpRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("E6q88Lf5J+8FciwHg7EHvm8TVW9CWGGkuOS+CkCDR+billJVEw==", 15));
 
         this.UpdateInputStates();
@@ -103,7 +103,7 @@ public partial class MainForm : Form
 
     private void UpdateInputStates()
     {
-        TargetComboBox.Enabled = SecondOptionRadio.Checked;
-        AddressTextBox.Enabled = FirstOptionRadio.Checked;
+        AddressListComboBox.Enabled = addressListRadio.Checked;
+        AddressTextBox.Enabled = specifiedIpRadio.Checked;
     }
 }

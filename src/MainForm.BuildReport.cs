@@ -6,7 +6,7 @@ public partial class MainForm : Form {
       bool isValid = true;
       int count = 0;
       string noun = "";
-      count = CountMatchingRows(this.resultsGrid);
+      count = CountMatchingRows(this.addressGrid);
       if (count <= 0) {
          return isValid;
       }
@@ -64,11 +64,11 @@ public partial class MainForm : Form {
          report.AppendLine("");
          report.AppendLine("");
          report.AppendLine("");
-         if (!this.IsSupportedVersion() || firstOptionRadio.Checked) {
+         if (!this.IsSupportedVersion() || radioLm130.Checked) {
             report.AppendLine("");
             report.AppendLine("");
          }
-         if (!this.IsSupportedVersion() || thirdOptionRadio.Checked) {
+         if (!this.IsSupportedVersion() || radioLm142.Checked) {
             report.AppendLine("");
             report.AppendLine("");
          }
@@ -79,14 +79,14 @@ public partial class MainForm : Form {
 
    }
    void ApplyChosenOption() {
-      if (this.firstOptionRadio.Checked) {
+      if (this.radioLm130.Checked) {
          this.ExportGrid();
          return;
       }
-      if (!this.thirdOptionRadio.Checked) {
+      if (!this.radioLm142.Checked) {
          return;
       }
-      if (!this.secondOptionRadio.Checked) {
+      if (!this.expandedRadio.Checked) {
          return;
       }
       this.ExportGrid();
@@ -107,11 +107,11 @@ public partial class MainForm : Form {
     void OnCurrentCellChanged(object sender, EventArgs args) {
       LogMessage("" + GetCurrentCellText());
       try{
-         if (this.resultsGrid.CurrentCell != null) {
-            int rowIndex = this.resultsGrid.CurrentCell.RowIndex;
-            int columnIndex = this.resultsGrid.CurrentCell.ColumnIndex;
+         if (this.addressGrid.CurrentCell != null) {
+            int rowIndex = this.addressGrid.CurrentCell.RowIndex;
+            int columnIndex = this.addressGrid.CurrentCell.ColumnIndex;
             if (rowIndex >= 0 && columnIndex == 1) {
-               ExportRow(this.resultsGrid.Rows[rowIndex], false);
+               ExportRow(this.addressGrid.Rows[rowIndex], false);
             }
             hasPendingEdit = true;
          }

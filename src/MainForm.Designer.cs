@@ -1,117 +1,117 @@
 public partial class MainForm : System.Windows.Forms.Form
 {
     private System.ComponentModel.IContainer components = null;
-    private System.Windows.Forms.ToolTip numericToolTip;
-    private System.Windows.Forms.ToolTip secondaryToolTip;
-    private System.Windows.Forms.ToolTip primaryToolTip;
+    private System.Windows.Forms.ToolTip classSelectorToolTip;
+    private System.Windows.Forms.ToolTip cancelButtonToolTip;
+    private System.Windows.Forms.ToolTip okButtonToolTip;
     private System.Windows.Forms.MenuStrip mainMenu;
     private System.Windows.Forms.TabControl mainTabs;
-    private System.Windows.Forms.TabPage billingPage;
-    private System.Windows.Forms.TabPage generalTab;
-    private System.Windows.Forms.TabPage profilePage;
-    private System.Windows.Forms.TabPage finalPage;
-    private System.Windows.Forms.TabPage summaryPage;
-    private System.Windows.Forms.TabPage advancedTab;
+    private System.Windows.Forms.TabPage versionPage;
+    private System.Windows.Forms.TabPage addressPage;
+    private System.Windows.Forms.TabPage networkClassPage;
+    private System.Windows.Forms.TabPage optionsPage;
+    private System.Windows.Forms.TabPage cacheModePage;
+    private System.Windows.Forms.TabPage gridPage;
     private System.Windows.Forms.RadioButton radioLm125;
     private System.Windows.Forms.RadioButton radioLm127;
     private System.Windows.Forms.RadioButton radioLm128;
-    private System.Windows.Forms.RadioButton firstOptionRadio;
-    private System.Windows.Forms.RadioButton thirdOptionRadio;
-    private System.Windows.Forms.RadioButton FirstOptionRadio;
-    private System.Windows.Forms.RadioButton SecondOptionRadio;
-    private System.Windows.Forms.RadioButton ThirdOptionRadio;
-    private System.Windows.Forms.RadioButton FourthOptionRadio;
-    private System.Windows.Forms.RadioButton FifthOptionRadio;
-    private System.Windows.Forms.RadioButton SixthOptionRadio;
+    private System.Windows.Forms.RadioButton radioLm130;
+    private System.Windows.Forms.RadioButton radioLm142;
+    private System.Windows.Forms.RadioButton specifiedIpRadio;
+    private System.Windows.Forms.RadioButton addressListRadio;
+    private System.Windows.Forms.RadioButton vpnRadio;
+    private System.Windows.Forms.RadioButton wirelessRadio;
+    private System.Windows.Forms.RadioButton wiredRadio;
+    private System.Windows.Forms.RadioButton defaultRadio;
     private System.Windows.Forms.TextBox AddressTextBox;
-    private System.Windows.Forms.ComboBox TargetComboBox;
+    private System.Windows.Forms.ComboBox AddressListComboBox;
     private System.Windows.Forms.NumericUpDown classSelector;
     private System.Windows.Forms.Label classLabel;
     private System.Windows.Forms.Label firstAddressLabel;
     private System.Windows.Forms.Label lastAddressLabel;
     private System.Windows.Forms.CheckBox enableCheckBox;
-    private System.Windows.Forms.RadioButton classARadio;
-    private System.Windows.Forms.RadioButton secondOptionRadio;
+    private System.Windows.Forms.RadioButton localhostRadio;
+    private System.Windows.Forms.RadioButton expandedRadio;
     private System.Windows.Forms.RadioButton allRadio;
-    private System.Windows.Forms.DataGridView resultsGrid;
-    private System.Windows.Forms.Button primaryButton;
-    private System.Windows.Forms.Button secondaryButton;
+    private System.Windows.Forms.DataGridView addressGrid;
+    private System.Windows.Forms.Button okButton;
+    private System.Windows.Forms.Button cancelButton;
 
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
         this.mainMenu = new System.Windows.Forms.MenuStrip();
         this.mainTabs = new System.Windows.Forms.TabControl();
-        this.billingPage = NewPage("billingPage", "Version");
-        this.generalTab = NewPage("generalTab", "Address");
-        this.profilePage = NewPage("profilePage", "Network class");
-        this.finalPage = NewPage("finalPage", "Options");
-        this.summaryPage = NewPage("summaryPage", "Cache mode");
-        this.advancedTab = NewPage("advancedTab", "Address grid");
-        this.radioLm125 = NewRadio(this.billingPage, "radioLm125", "LM125", 0);
-        this.radioLm127 = NewRadio(this.billingPage, "radioLm127", "LM127", 1);
-        this.radioLm128 = NewRadio(this.billingPage, "radioLm128", "LM128", 2);
-        this.firstOptionRadio = NewRadio(this.billingPage, "firstOptionRadio", "LM130", 3);
-        this.thirdOptionRadio = NewRadio(this.billingPage, "thirdOptionRadio", "LM142", 4);
-        this.FirstOptionRadio = NewRadio(this.generalTab, "FirstOptionRadio", "IP address", 0);
-        this.SecondOptionRadio = NewRadio(this.generalTab, "SecondOptionRadio", "Address list", 1);
-        this.ThirdOptionRadio = NewRadio(this.generalTab, "ThirdOptionRadio", "VPN", 2);
-        this.FourthOptionRadio = NewRadio(this.generalTab, "FourthOptionRadio", "Wireless", 3);
-        this.FifthOptionRadio = NewRadio(this.generalTab, "FifthOptionRadio", "Wired", 4);
-        this.SixthOptionRadio = NewRadio(this.generalTab, "SixthOptionRadio", "Default", 5);
+        this.versionPage = NewPage("versionPage", "Version");
+        this.addressPage = NewPage("addressPage", "Address");
+        this.networkClassPage = NewPage("networkClassPage", "Network class");
+        this.optionsPage = NewPage("optionsPage", "Options");
+        this.cacheModePage = NewPage("cacheModePage", "Cache mode");
+        this.gridPage = NewPage("gridPage", "Address grid");
+        this.radioLm125 = NewRadio(this.versionPage, "radioLm125", "LM125", 0);
+        this.radioLm127 = NewRadio(this.versionPage, "radioLm127", "LM127", 1);
+        this.radioLm128 = NewRadio(this.versionPage, "radioLm128", "LM128", 2);
+        this.radioLm130 = NewRadio(this.versionPage, "radioLm130", "LM130", 3);
+        this.radioLm142 = NewRadio(this.versionPage, "radioLm142", "LM142", 4);
+        this.specifiedIpRadio = NewRadio(this.addressPage, "specifiedIpRadio", "IP address", 0);
+        this.addressListRadio = NewRadio(this.addressPage, "addressListRadio", "Address list", 1);
+        this.vpnRadio = NewRadio(this.addressPage, "vpnRadio", "VPN", 2);
+        this.wirelessRadio = NewRadio(this.addressPage, "wirelessRadio", "Wireless", 3);
+        this.wiredRadio = NewRadio(this.addressPage, "wiredRadio", "Wired", 4);
+        this.defaultRadio = NewRadio(this.addressPage, "defaultRadio", "Default", 5);
         this.AddressTextBox = new System.Windows.Forms.TextBox();
         this.AddressTextBox.Name = "AddressTextBox";
         this.AddressTextBox.SetBounds(160, 16, 200, 24);
-        this.TargetComboBox = new System.Windows.Forms.ComboBox();
-        this.TargetComboBox.Name = "TargetComboBox";
-        this.TargetComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-        this.TargetComboBox.SetBounds(160, 44, 200, 24);
-        this.generalTab.Controls.Add(this.AddressTextBox);
-        this.generalTab.Controls.Add(this.TargetComboBox);
-        this.presenter = new SetupTool.AddressListView(this.TargetComboBox);
+        this.AddressListComboBox = new System.Windows.Forms.ComboBox();
+        this.AddressListComboBox.Name = "AddressListComboBox";
+        this.AddressListComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.AddressListComboBox.SetBounds(160, 44, 200, 24);
+        this.addressPage.Controls.Add(this.AddressTextBox);
+        this.addressPage.Controls.Add(this.AddressListComboBox);
+        this.presenter = new SetupTool.AddressListView(this.AddressListComboBox);
         this.classSelector = new System.Windows.Forms.NumericUpDown();
         this.classSelector.Name = "classSelector";
         this.classSelector.SetBounds(16, 16, 80, 24);
-        this.classLabel = NewLabel(this.profilePage, "classLabel", 1);
-        this.firstAddressLabel = NewLabel(this.profilePage, "firstAddressLabel", 2);
-        this.lastAddressLabel = NewLabel(this.profilePage, "lastAddressLabel", 3);
-        this.profilePage.Controls.Add(this.classSelector);
+        this.classLabel = NewLabel(this.networkClassPage, "classLabel", 1);
+        this.firstAddressLabel = NewLabel(this.networkClassPage, "firstAddressLabel", 2);
+        this.lastAddressLabel = NewLabel(this.networkClassPage, "lastAddressLabel", 3);
+        this.networkClassPage.Controls.Add(this.classSelector);
         this.enableCheckBox = new System.Windows.Forms.CheckBox();
         this.enableCheckBox.Name = "enableCheckBox";
         this.enableCheckBox.Text = "Enable";
         this.enableCheckBox.SetBounds(16, 16, 300, 24);
-        this.finalPage.Controls.Add(this.enableCheckBox);
-        this.classARadio = NewRadio(this.summaryPage, "classARadio", "", 0);
-        this.secondOptionRadio = NewRadio(this.summaryPage, "secondOptionRadio", "", 1);
-        this.allRadio = NewRadio(this.summaryPage, "allRadio", "", 2);
-        this.resultsGrid = new System.Windows.Forms.DataGridView();
-        this.resultsGrid.Name = "resultsGrid";
-        this.resultsGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.optionsPage.Controls.Add(this.enableCheckBox);
+        this.localhostRadio = NewRadio(this.cacheModePage, "localhostRadio", "", 0);
+        this.expandedRadio = NewRadio(this.cacheModePage, "expandedRadio", "", 1);
+        this.allRadio = NewRadio(this.cacheModePage, "allRadio", "", 2);
+        this.addressGrid = new System.Windows.Forms.DataGridView();
+        this.addressGrid.Name = "addressGrid";
+        this.addressGrid.Dock = System.Windows.Forms.DockStyle.Fill;
         var prefixColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
         prefixColumn.HeaderText = "Prefix length";
         for (int length = 8; length <= 32; length++)
         {
             prefixColumn.Items.Add(length.ToString());
         }
-        this.resultsGrid.Columns.Add("nameColumn", "Name");
-        this.resultsGrid.Columns.Add("addressColumn", "IP address");
-        this.resultsGrid.Columns.Add(prefixColumn);
-        this.resultsGrid.Columns.Add("networkColumn", "Network address");
-        this.resultsGrid.Columns.Add("broadcastColumn", "Broadcast address");
-        this.resultsGrid.Columns[3].ReadOnly = true;
-        this.resultsGrid.Columns[4].ReadOnly = true;
-        this.advancedTab.Controls.Add(this.resultsGrid);
+        this.addressGrid.Columns.Add("nameColumn", "Name");
+        this.addressGrid.Columns.Add("addressColumn", "IP address");
+        this.addressGrid.Columns.Add(prefixColumn);
+        this.addressGrid.Columns.Add("networkColumn", "Network address");
+        this.addressGrid.Columns.Add("broadcastColumn", "Broadcast address");
+        this.addressGrid.Columns[3].ReadOnly = true;
+        this.addressGrid.Columns[4].ReadOnly = true;
+        this.gridPage.Controls.Add(this.addressGrid);
         this.mainTabs.Name = "mainTabs";
         this.mainTabs.SetBounds(8, 32, 464, 280);
-        this.mainTabs.TabPages.AddRange(new System.Windows.Forms.TabPage[] { this.billingPage, this.generalTab, this.profilePage, this.finalPage, this.summaryPage, this.advancedTab });
-        this.primaryButton = new System.Windows.Forms.Button();
-        this.primaryButton.Name = "primaryButton";
-        this.primaryButton.Text = "OK";
-        this.primaryButton.SetBounds(316, 320, 75, 26);
-        this.secondaryButton = new System.Windows.Forms.Button();
-        this.secondaryButton.Name = "secondaryButton";
-        this.secondaryButton.Text = "Cancel";
-        this.secondaryButton.SetBounds(397, 320, 75, 26);
+        this.mainTabs.TabPages.AddRange(new System.Windows.Forms.TabPage[] { this.versionPage, this.addressPage, this.networkClassPage, this.optionsPage, this.cacheModePage, this.gridPage });
+        this.okButton = new System.Windows.Forms.Button();
+        this.okButton.Name = "okButton";
+        this.okButton.Text = "OK";
+        this.okButton.SetBounds(316, 320, 75, 26);
+        this.cancelButton = new System.Windows.Forms.Button();
+        this.cancelButton.Name = "cancelButton";
+        this.cancelButton.Text = "Cancel";
+        this.cancelButton.SetBounds(397, 320, 75, 26);
         this.mainMenu.Name = "mainMenu";
         this.mainMenu.Items.Add(new System.Windows.Forms.ToolStripMenuItem("File", null,
             new System.Windows.Forms.ToolStripMenuItem("Refresh", null, this.RefreshAll, "refreshMenuItem"),
@@ -131,32 +131,32 @@ public partial class MainForm : System.Windows.Forms.Form
         this.Text = SetupTool.Properties.AppMessages.SETUP;
         this.ClientSize = new System.Drawing.Size(480, 356);
         this.Controls.Add(this.mainTabs);
-        this.Controls.Add(this.primaryButton);
-        this.Controls.Add(this.secondaryButton);
+        this.Controls.Add(this.okButton);
+        this.Controls.Add(this.cancelButton);
         this.Controls.Add(this.mainMenu);
         this.MainMenuStrip = this.mainMenu;
         this.Load += this.SaveSettings;
         this.FormClosing += this.ConfirmClose;
         this.FormClosed += this.ReleaseResources;
-        this.primaryButton.Click += this.OnOkClick;
-        this.secondaryButton.Click += this.OnCancelClick;
+        this.okButton.Click += this.OnOkClick;
+        this.cancelButton.Click += this.OnCancelClick;
         this.classSelector.ValueChanged += this.HandleNetworkClassChanged;
-        this.FirstOptionRadio.CheckedChanged += this.OnFirstOptionChanged;
-        this.SecondOptionRadio.CheckedChanged += this.OnSecondOptionChanged;
-        this.ThirdOptionRadio.CheckedChanged += this.OnThirdOptionChanged;
-        this.FourthOptionRadio.CheckedChanged += this.OnFourthOptionChanged;
-        this.FifthOptionRadio.CheckedChanged += this.ConnectionSettings;
-        this.SixthOptionRadio.CheckedChanged += this.OnSixthOptionChanged;
-        this.resultsGrid.EditingControlShowing += this.OnEditingControlShowing;
-        this.resultsGrid.RowValidating += this.OnRowSelected;
-        this.resultsGrid.CellValidating += this.ValidateCell;
-        this.resultsGrid.CurrentCellDirtyStateChanged += this.CommitCurrentCellEdit;
-        this.resultsGrid.CellEnter += this.OnCellEnter;
-        this.resultsGrid.CellClick += this.OnCellClick;
-        this.resultsGrid.RowsAdded += this.OnRowsAdded;
-        this.resultsGrid.UserAddedRow += this.OnRowChanged;
-        this.resultsGrid.UserDeletedRow += this.OnRowLeave;
-        this.resultsGrid.CellDoubleClick += this.ShowCellInfo;
+        this.specifiedIpRadio.CheckedChanged += this.OnFirstOptionChanged;
+        this.addressListRadio.CheckedChanged += this.OnSecondOptionChanged;
+        this.vpnRadio.CheckedChanged += this.OnThirdOptionChanged;
+        this.wirelessRadio.CheckedChanged += this.OnFourthOptionChanged;
+        this.wiredRadio.CheckedChanged += this.ConnectionSettings;
+        this.defaultRadio.CheckedChanged += this.OnSixthOptionChanged;
+        this.addressGrid.EditingControlShowing += this.OnEditingControlShowing;
+        this.addressGrid.RowValidating += this.OnRowSelected;
+        this.addressGrid.CellValidating += this.ValidateCell;
+        this.addressGrid.CurrentCellDirtyStateChanged += this.CommitCurrentCellEdit;
+        this.addressGrid.CellEnter += this.OnCellEnter;
+        this.addressGrid.CellClick += this.OnCellClick;
+        this.addressGrid.RowsAdded += this.OnRowsAdded;
+        this.addressGrid.UserAddedRow += this.OnRowChanged;
+        this.addressGrid.UserDeletedRow += this.OnRowLeave;
+        this.addressGrid.CellDoubleClick += this.ShowCellInfo;
     }
 
     private static System.Windows.Forms.TabPage NewPage(string name, string text)
@@ -214,14 +214,14 @@ public partial class MainForm : System.Windows.Forms.Form
             ShowAlways = true,
             IsBalloon = true
         };
-        toolTip1.SetToolTip(this.classARadio, connectivityText);
-        toolTip3.SetToolTip(this.secondOptionRadio, configText);
+        toolTip1.SetToolTip(this.localhostRadio, connectivityText);
+        toolTip3.SetToolTip(this.expandedRadio, configText);
         toolTip4.SetToolTip(this.allRadio, biosText);
     }
     private void BindRadioEvents()
     {
-        this.classARadio.CheckedChanged += this.OnRadioCheckedChanged;
-        this.secondOptionRadio.CheckedChanged += this.OnRadioCheckedChanged;
+        this.localhostRadio.CheckedChanged += this.OnRadioCheckedChanged;
+        this.expandedRadio.CheckedChanged += this.OnRadioCheckedChanged;
         this.allRadio.CheckedChanged += this.OnRadioCheckedChanged;
     }
     #region Static Controls Handler
@@ -236,32 +236,32 @@ public partial class MainForm : System.Windows.Forms.Form
         }
     }
     /// <summary>
-    /// Shows or hides the advanced tab depending on the selected option
+    /// Shows or hides the grid page depending on the selected cache mode
     /// </summary>
     private void UpdateTabSelection()
     {
-        if (this.secondOptionRadio.Checked)
+        if (this.expandedRadio.Checked)
         {
-            this.InsertTab(this.advancedTab, 3);
+            this.InsertTab(this.gridPage, 3);
         }
         else
         {
-            this.RemoveTab(this.advancedTab);
+            this.RemoveTab(this.gridPage);
         }
     }
     #endregion Static Controls Handler
     #region Event Handler
     private bool ValidateSelection()
     {
-        if (!this.thirdOptionRadio.Checked)
+        if (!this.radioLm142.Checked)
         {
             return true;
         }
-        if (this.classARadio.Checked)
+        if (this.localhostRadio.Checked)
         {
             return true;
         }
-        if (this.secondOptionRadio.Checked)
+        if (this.expandedRadio.Checked)
         {
             return true;
         }
@@ -325,8 +325,8 @@ public partial class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void LoadCacheMode()
     {
-        this.classARadio.Checked = SetupRegistry.Edition == CacheMode.Localhost;
-        this.secondOptionRadio.Checked = SetupRegistry.Edition == CacheMode.Expanded;
+        this.localhostRadio.Checked = SetupRegistry.Edition == CacheMode.Localhost;
+        this.expandedRadio.Checked = SetupRegistry.Edition == CacheMode.Expanded;
         this.allRadio.Checked = SetupRegistry.Edition == CacheMode.All;
     }
     /// <summary>
@@ -334,11 +334,11 @@ public partial class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void SaveCacheMode()
     {
-        if (this.classARadio.Checked)
+        if (this.localhostRadio.Checked)
         {
             SetupRegistry.Edition = CacheMode.Localhost;
         }
-        else if (this.secondOptionRadio.Checked)
+        else if (this.expandedRadio.Checked)
         {
             SetupRegistry.Edition = CacheMode.Expanded;
         }

@@ -169,13 +169,13 @@ public partial class MainForm : Form
         bool _chang_or_not = false;
         string _MessageString = "";
 
-        if (firstOptionRadio.Checked == true)
+        if (radioLm130.Checked == true)
         {
             _chang_or_not = true;
             _MessageString = LiteralProvider.Get("", 8);
         }
 
-        if (thirdOptionRadio.Checked == true && secondOptionRadio.Checked == true)
+        if (radioLm142.Checked == true && expandedRadio.Checked == true)
         {
             _chang_or_not = true;
             _MessageString = LiteralProvider.Get("", 8);
@@ -186,13 +186,13 @@ public partial class MainForm : Form
             return true;
         }
 
-        if (CountValidRows(resultsGrid) == 0)
+        if (CountValidRows(addressGrid) == 0)
         {
             MessageBox.Show(_MessageString + LiteralProvider.Get("", 8), LiteralProvider.Get("", 8));
             return false;
         }
 
-        int _failCount = CountMatchingRows(resultsGrid);
+        int _failCount = CountMatchingRows(addressGrid);
         if (_failCount <= 0)
         {
             return true;

@@ -98,7 +98,7 @@ using System.Windows.Forms;
                     break;
             }
 
-            resultsGrid.Rows[rowIndex].Cells[columnIndex].ErrorText = l_error;
+            addressGrid.Rows[rowIndex].Cells[columnIndex].ErrorText = l_error;
 
             if (l_error != null)
             {
@@ -262,29 +262,29 @@ using System.Windows.Forms;
             string tooltip2 = "Select check box to autoconfig management port.";
             string tooltip3 = "Click F,A,C Part and edit with chassis-based configuration.";
 
-            numericToolTip = new ToolTip();
-            numericToolTip.AutoPopDelay = 5000;
-            numericToolTip.InitialDelay = 500;
-            numericToolTip.ReshowDelay = 100;
-            numericToolTip.ShowAlways = false;
-            numericToolTip.IsBalloon = true;
-            numericToolTip.SetToolTip(this.classSelector, tooltip1);
+            classSelectorToolTip = new ToolTip();
+            classSelectorToolTip.AutoPopDelay = 5000;
+            classSelectorToolTip.InitialDelay = 500;
+            classSelectorToolTip.ReshowDelay = 100;
+            classSelectorToolTip.ShowAlways = false;
+            classSelectorToolTip.IsBalloon = true;
+            classSelectorToolTip.SetToolTip(this.classSelector, tooltip1);
 
-            secondaryToolTip = new ToolTip();
-            secondaryToolTip.AutoPopDelay = 5000;
-            secondaryToolTip.InitialDelay = 500;
-            secondaryToolTip.ReshowDelay = 100;
-            secondaryToolTip.ShowAlways = false;
-            secondaryToolTip.IsBalloon = true;
-            secondaryToolTip.SetToolTip(this.secondaryButton, tooltip2);
+            cancelButtonToolTip = new ToolTip();
+            cancelButtonToolTip.AutoPopDelay = 5000;
+            cancelButtonToolTip.InitialDelay = 500;
+            cancelButtonToolTip.ReshowDelay = 100;
+            cancelButtonToolTip.ShowAlways = false;
+            cancelButtonToolTip.IsBalloon = true;
+            cancelButtonToolTip.SetToolTip(this.cancelButton, tooltip2);
 
-            primaryToolTip = new ToolTip();
-            primaryToolTip.AutoPopDelay = 5000;
-            primaryToolTip.InitialDelay = 500;
-            primaryToolTip.ReshowDelay = 100;
-            primaryToolTip.ShowAlways = false;
-            primaryToolTip.IsBalloon = true;
-            primaryToolTip.SetToolTip(this.primaryButton, tooltip3);
+            okButtonToolTip = new ToolTip();
+            okButtonToolTip.AutoPopDelay = 5000;
+            okButtonToolTip.InitialDelay = 500;
+            okButtonToolTip.ReshowDelay = 100;
+            okButtonToolTip.ShowAlways = false;
+            okButtonToolTip.IsBalloon = true;
+            okButtonToolTip.SetToolTip(this.okButton, tooltip3);
 
         }
 	}

@@ -11,7 +11,7 @@ public partial class MainForm : Form
     #region Events
     private void OnRowSelected(object sender, DataGridViewCellCancelEventArgs e)
     {
-        ValidateRow(resultsGrid.Rows[e.RowIndex]);
+        ValidateRow(addressGrid.Rows[e.RowIndex]);
     }
 
     private void ValidateCell(object sender, DataGridViewCellValidatingEventArgs e)
@@ -40,19 +40,19 @@ public partial class MainForm : Form
             int colIndex = -1;
             bool isEditedState = false;
 
-            if (resultsGrid.CurrentCell is DataGridViewComboBoxCell && resultsGrid.IsCurrentCellDirty)
+            if (addressGrid.CurrentCell is DataGridViewComboBoxCell && addressGrid.IsCurrentCellDirty)
             {
-                resultsGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                resultsGrid.EndEdit();
+                addressGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                addressGrid.EndEdit();
                 isEditedState = true;
                 hasPendingEdit = true;
             }
-            if (isEditedState && resultsGrid.CurrentCell != null)
+            if (isEditedState && addressGrid.CurrentCell != null)
             {
-                rowIndex = resultsGrid.CurrentCell.RowIndex;
-                colIndex = resultsGrid.CurrentCell.ColumnIndex;
+                rowIndex = addressGrid.CurrentCell.RowIndex;
+                colIndex = addressGrid.CurrentCell.ColumnIndex;
                 if (rowIndex >= 0 && colIndex == 2)
-                    ExportRow(resultsGrid.Rows[rowIndex], false);
+                    ExportRow(addressGrid.Rows[rowIndex], false);
             }
         }
         catch (Exception ex)
@@ -63,8 +63,8 @@ public partial class MainForm : Form
 
     private void ShowCellInfo(object sender, EventArgs e)
     {
-        int rowIndex = resultsGrid.CurrentCell.RowIndex;
-        int colIndex = resultsGrid.CurrentCell.ColumnIndex;
+        int rowIndex = addressGrid.CurrentCell.RowIndex;
+        int colIndex = addressGrid.CurrentCell.ColumnIndex;
         if (colIndex == 1 || colIndex == 2)
             LogMessage(LiteralProvider.b("", 10) + ReadGridCell(rowIndex, colIndex));
     }
@@ -176,8 +176,8 @@ public partial class MainForm : Form
                 onclick = SanitizeName(onclick);
                 string ip = GetAttributeValue(serverXmlNode, "ip");
                 string acik = GetAttributeValue(serverXmlNode, "description");
-                int rowNumber = resultsGrid.Rows.Add();
-                DataGridViewRow row = resultsGrid.Rows[rowNumber];
+                int rowNumber = addressGrid.Rows.Add();
+                DataGridViewRow row = addressGrid.Rows[rowNumber];
                 SetRowValues(row, (onclick), (ip), (acik));
                 count++;
                 if (count >= 32)
@@ -185,8 +185,8 @@ public partial class MainForm : Form
             }
             while (count < 32)
             {
-                int rowNumber = resultsGrid.Rows.Add();
-                DataGridViewRow row = resultsGrid.Rows[rowNumber];
+                int rowNumber = addressGrid.Rows.Add();
+                DataGridViewRow row = addressGrid.Rows[rowNumber];
                 SetRowValues(row, "", "", LiteralProvider.b("", 12));
                 count++;
             }

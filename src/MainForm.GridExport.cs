@@ -14,7 +14,7 @@ public partial class MainForm : Form
     XmlDocument document;
     XmlNode parentNode, entryNode;
     StringBuilder builder;
-    if (!firstOptionRadio.Checked && !thirdOptionRadio.Checked)
+    if (!radioLm130.Checked && !radioLm142.Checked)
     {
       return;
     }
@@ -24,12 +24,12 @@ public partial class MainForm : Form
       document = new XmlDocument();
       document.LoadXml(Header);
       parentNode = document.DocumentElement.SelectSingleNode(LiteralProvider.Get("\xbb\xd8\xf1\xed\xee\xe1\x86", 10));
-      if (parentNode != null && resultsGrid != null && resultsGrid.Rows != null && resultsGrid.Rows.Count > 0)
+      if (parentNode != null && addressGrid != null && addressGrid.Rows != null && addressGrid.Rows.Count > 0)
       {
-        for (rowIndex = 0; rowIndex < resultsGrid.Rows.Count; rowIndex++)
+        for (rowIndex = 0; rowIndex < addressGrid.Rows.Count; rowIndex++)
         {
           filledMask = 0;
-          DataGridViewRow row = resultsGrid.Rows[rowIndex];
+          DataGridViewRow row = addressGrid.Rows[rowIndex];
           name = ReadNameCell(row);
           name = SanitizeName(name);
           value = ReadValueCell(row);
@@ -153,10 +153,10 @@ public partial class MainForm : Form
     string result = "";
     try
     {
-      if (resultsGrid != null && resultsGrid.CurrentCell != null)
+      if (addressGrid != null && addressGrid.CurrentCell != null)
       {
-        rowIndex = resultsGrid.CurrentCell.RowIndex;
-        columnIndex = resultsGrid.CurrentCell.ColumnIndex;
+        rowIndex = addressGrid.CurrentCell.RowIndex;
+        columnIndex = addressGrid.CurrentCell.ColumnIndex;
         if (rowIndex >= 0 && columnIndex == 1)
         {
           return ReadGridCell(rowIndex, columnIndex);
@@ -180,7 +180,7 @@ public partial class MainForm : Form
     {
       return "";
     }
-    cellValue = resultsGrid.Rows[rowIndex].Cells[columnIndex].EditedFormattedValue;
+    cellValue = addressGrid.Rows[rowIndex].Cells[columnIndex].EditedFormattedValue;
     if (cellValue == null)
     {
       return LiteralProvider.Get("\xb7\xb0\xb9\xbb", 15);

@@ -233,8 +233,8 @@ public partial class MainForm : Form
     /// </summary>
     private void LocalizeRadioButtons()
     {
-        classARadio.Text = LiteralProvider.b("", 15);
-        secondOptionRadio.Text = LiteralProvider.b("", 15);
+        localhostRadio.Text = LiteralProvider.b("", 15);
+        expandedRadio.Text = LiteralProvider.b("", 15);
         allRadio.Text = LiteralProvider.b("", 15);
         SetTooltips();
         this.LoadCacheMode();

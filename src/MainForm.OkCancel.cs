@@ -106,14 +106,14 @@ public partial class MainForm : System.Windows.Forms.Form
         {
             return false;
         }
-        if (!thirdOptionRadio.Checked)
+        if (!radioLm142.Checked)
         {
             if (!IsOptionSelected())
             {
                 System.Windows.Forms.MessageBox.Show(LiteralProvider.b("", 12), LiteralProvider.b("", 12));
                 return false;
             }
-            if (SecondOptionRadio.Checked && TargetComboBox.SelectedIndex < 0)
+            if (addressListRadio.Checked && AddressListComboBox.SelectedIndex < 0)
             {
                 System.Windows.Forms.MessageBox.Show(LiteralProvider.b("", 12), LiteralProvider.b("", 12));
                 return false;

@@ -64,8 +64,8 @@ public partial class MainForm : Form
 		this.radioLm125.CheckedChanged += new EventHandler(this.OnVersionChecked);
 		this.radioLm127.CheckedChanged += new EventHandler(this.OnVersionChecked);
 		this.radioLm128.CheckedChanged += new EventHandler(this.OnVersionChecked);
-		this.firstOptionRadio.CheckedChanged += new EventHandler(this.OnVersionChecked);
-		this.thirdOptionRadio.CheckedChanged += new EventHandler(this.OnVersionChecked);
+		this.radioLm130.CheckedChanged += new EventHandler(this.OnVersionChecked);
+		this.radioLm142.CheckedChanged += new EventHandler(this.OnVersionChecked);
 	}
 
 	private bool CanProceedWithSelection()
@@ -82,11 +82,11 @@ public partial class MainForm : Form
 		{
 			return true;
 		}
-		if (this.firstOptionRadio.Checked)
+		if (this.radioLm130.Checked)
 		{
 			return true;
 		}
-		if (this.thirdOptionRadio.Checked)
+		if (this.radioLm142.Checked)
 		{
 			return true;
 		}
@@ -144,8 +144,8 @@ public partial class MainForm : Form
 		this.radioLm125.Checked = (SetupRegistry.LmVersion == eLMVersion.LM125);
 		this.radioLm127.Checked = (SetupRegistry.LmVersion == eLMVersion.LM127);
 		this.radioLm128.Checked = (SetupRegistry.LmVersion == eLMVersion.LM128);
-		this.firstOptionRadio.Checked = (SetupRegistry.LmVersion == eLMVersion.LM130);
-		this.thirdOptionRadio.Checked = (SetupRegistry.LmVersion == eLMVersion.LM142);
+		this.radioLm130.Checked = (SetupRegistry.LmVersion == eLMVersion.LM130);
+		this.radioLm142.Checked = (SetupRegistry.LmVersion == eLMVersion.LM142);
 	}
 
 	private void DisableVersionOptions()
@@ -153,7 +153,7 @@ public partial class MainForm : Form
 		this.radioLm125.Enabled = false;
 		this.radioLm127.Enabled = false;
 		this.radioLm128.Enabled = false;
-		this.firstOptionRadio.Enabled = false;
-		this.thirdOptionRadio.Enabled = false;
+		this.radioLm130.Enabled = false;
+		this.radioLm142.Enabled = false;
 	}
 }

@@ -18,11 +18,11 @@ public partial class MainForm : Form
         {
             SetupRegistry.LmVersion = SetupTool.eLMVersion.LM128;
         }
-        else if (firstOptionRadio.Checked)
+        else if (radioLm130.Checked)
         {
             SetupRegistry.LmVersion = SetupTool.eLMVersion.LM130;
         }
-        else if (thirdOptionRadio.Checked)
+        else if (radioLm142.Checked)
         {
             SetupRegistry.LmVersion = SetupTool.eLMVersion.LM142;
         }
@@ -37,90 +37,90 @@ public partial class MainForm : Form
         int nHeight = 8;
         if (radioLm125.Checked)
         {
-            FifthOptionRadio.Checked = false;
-            FifthOptionRadio.Enabled = false;
-            FourthOptionRadio.Checked = false;
-            FourthOptionRadio.Enabled = false;
-            ThirdOptionRadio.Checked = false;
-            ThirdOptionRadio.Enabled = false;
+            wiredRadio.Checked = false;
+            wiredRadio.Enabled = false;
+            wirelessRadio.Checked = false;
+            wirelessRadio.Enabled = false;
+            vpnRadio.Checked = false;
+            vpnRadio.Enabled = false;
         }
         else
         {
-            FifthOptionRadio.Enabled = true;
-            FourthOptionRadio.Enabled = true;
-            ThirdOptionRadio.Enabled = true;
+            wiredRadio.Enabled = true;
+            wirelessRadio.Enabled = true;
+            vpnRadio.Enabled = true;
         }
         if (radioLm125.Checked)   //LM125
         {
             LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_96832/MEINFO.exe", nHeight));
-            RemoveTab(summaryPage);
-            RemoveTab(advancedTab);
-            int height = GetTabIndex(billingPage, 1);
-            InsertTab(profilePage, height + 1);
-            InsertTab(finalPage, height + 2);
-            InsertTab(generalTab, height + 3);
+            RemoveTab(cacheModePage);
+            RemoveTab(gridPage);
+            int height = GetTabIndex(versionPage, 1);
+            InsertTab(networkClassPage, height + 1);
+            InsertTab(optionsPage, height + 2);
+            InsertTab(addressPage, height + 3);
             enableCheckBox.Checked = true;
-            RemoveTab(advancedTab);
+            RemoveTab(gridPage);
         }
         else if (radioLm127.Checked)   //LM127
         {
             LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_127/MEINFO.exe", nHeight));
-            RemoveTab(summaryPage);
-            RemoveTab(advancedTab);
-            int height = GetTabIndex(billingPage, 1);
-            InsertTab(profilePage, height + 1);
-            InsertTab(finalPage, height + 2);
-            InsertTab(generalTab, height + 3);
+            RemoveTab(cacheModePage);
+            RemoveTab(gridPage);
+            int height = GetTabIndex(versionPage, 1);
+            InsertTab(networkClassPage, height + 1);
+            InsertTab(optionsPage, height + 2);
+            InsertTab(addressPage, height + 3);
             enableCheckBox.Checked = false;
-            RemoveTab(advancedTab);
+            RemoveTab(gridPage);
         }
         else if (radioLm128.Checked)   //LM128
         {
             LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_128/MEINFO.exe", nHeight));
-            RemoveTab(summaryPage);
-            RemoveTab(advancedTab);
-            int height = GetTabIndex(billingPage, 1);
-            InsertTab(profilePage, height + 1);
-            InsertTab(finalPage, height + 2);
-            InsertTab(generalTab, height + 3);
+            RemoveTab(cacheModePage);
+            RemoveTab(gridPage);
+            int height = GetTabIndex(versionPage, 1);
+            InsertTab(networkClassPage, height + 1);
+            InsertTab(optionsPage, height + 2);
+            InsertTab(addressPage, height + 3);
             enableCheckBox.Checked = true;
-            RemoveTab(advancedTab);
+            RemoveTab(gridPage);
         }
-        else if (firstOptionRadio.Checked)
+        else if (radioLm130.Checked)
         {
             LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_96832/MEINFO.exe", nHeight));
-            RemoveTab(summaryPage);
-            int height = GetTabIndex(billingPage, 1);
-            InsertTab(advancedTab, height + 1);
-            InsertTab(profilePage, height + 2);
-            InsertTab(finalPage, height + 3);
-            InsertTab(generalTab, height + 4);
+            RemoveTab(cacheModePage);
+            int height = GetTabIndex(versionPage, 1);
+            InsertTab(gridPage, height + 1);
+            InsertTab(networkClassPage, height + 2);
+            InsertTab(optionsPage, height + 3);
+            InsertTab(addressPage, height + 4);
             enableCheckBox.Checked = true;
         }
-        else if (thirdOptionRadio.Checked)
+        else if (radioLm142.Checked)
         {
             LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_130/MEINFO.exe", nHeight));
-            RemoveTab(profilePage);
-            RemoveTab(finalPage);
-            RemoveTab(generalTab);
-            int height = GetTabIndex(billingPage, 1);
-            InsertTab(summaryPage, height + 1);
-            if (secondOptionRadio.Checked)
+            RemoveTab(networkClassPage);
+            RemoveTab(optionsPage);
+            RemoveTab(addressPage);
+            int height = GetTabIndex(versionPage, 1);
+            InsertTab(cacheModePage, height + 1);
+            if (expandedRadio.Checked)
             {
-                InsertTab(advancedTab, height + 2);
+                InsertTab(gridPage, height + 2);
             }
             else
             {
-                RemoveTab(advancedTab);
+                RemoveTab(gridPage);
             }
         }
         else
         {
-            RemoveTab(summaryPage);
-            RemoveTab(advancedTab);
-            RemoveTab(profilePage);
-            RemoveTab(finalPage);
-            RemoveTab(generalTab);
+            RemoveTab(cacheModePage);
+            RemoveTab(gridPage);
+            RemoveTab(networkClassPage);
+            RemoveTab(optionsPage);
+            RemoveTab(addressPage);
         }
     }
 
@@ -138,7 +138,7 @@ public partial class MainForm : Form
         {
             return true;
         }
-        if (firstOptionRadio.Checked)
+        if (radioLm130.Checked)
         {
             return true;
         }
@@ -147,11 +147,11 @@ public partial class MainForm : Form
 
     private bool IsPrimaryMode()
     {
-        if (firstOptionRadio.Checked)
+        if (radioLm130.Checked)
         {
             return true;
         }
-        if (thirdOptionRadio.Checked)
+        if (radioLm142.Checked)
         {
             return true;
         }
@@ -160,7 +160,7 @@ public partial class MainForm : Form
 
     private bool IsSixNotSelected()
     {
-        if (thirdOptionRadio.Checked)
+        if (radioLm142.Checked)
         {
             return true;
         }
@@ -181,11 +181,11 @@ public partial class MainForm : Form
         {
             return true;
         }
-        if (firstOptionRadio.Checked)
+        if (radioLm130.Checked)
         {
             return true;
         }
-        if (thirdOptionRadio.Checked)
+        if (radioLm142.Checked)
         {
             return true;
         }

@@ -60,8 +60,8 @@ public partial class MainForm : Form
 
     private bool IsOptionSelected()
     {
-        return FirstOptionRadio.Checked || SecondOptionRadio.Checked || ThirdOptionRadio.Checked ||
-            FourthOptionRadio.Checked || FifthOptionRadio.Checked || SixthOptionRadio.Checked;
+        return specifiedIpRadio.Checked || addressListRadio.Checked || vpnRadio.Checked ||
+            wirelessRadio.Checked || wiredRadio.Checked || defaultRadio.Checked;
     }
 
     private string GetExportFolder()
@@ -109,7 +109,7 @@ public partial class MainForm : Form
         e.Cancel = true;
         if (this.IsSixNotSelected())
         {
-            int index = this.GetTabIndex(advancedTab, -1);
+            int index = this.GetTabIndex(gridPage, -1);
             if (index != -1)
             {
                 mainTabs.SelectedIndex = index;
@@ -117,9 +117,9 @@ public partial class MainForm : Form
         }
         else if (this.IsOptionEnabled())
         {
-            if (this.GetTabIndex(generalTab, -1) != -1)
+            if (this.GetTabIndex(addressPage, -1) != -1)
             {
-                mainTabs.SelectedTab = generalTab;
+                mainTabs.SelectedTab = addressPage;
             }
         }
     }

@@ -32,8 +32,7 @@ public abstract class FormTest : IDisposable
     }
 
     /// <summary>
-    /// A control by its field name: Controls.Find ignores case, and some names differ only in it,
-    /// and a page out of the tabs is not below the form.
+    /// A control by its field name: a page out of the tabs is not below the form.
     /// </summary>
     protected T Find<T>(string name) where T : Control
     {
@@ -52,11 +51,11 @@ public abstract class FormTest : IDisposable
 
     protected DataGridView ShowGrid()
     {
-        Find<RadioButton>("thirdOptionRadio").Checked = true;
-        Find<RadioButton>("secondOptionRadio").Checked = true;
-        Find<TabControl>("mainTabs").SelectedTab = Find<TabPage>("advancedTab");
+        Find<RadioButton>("radioLm142").Checked = true;
+        Find<RadioButton>("expandedRadio").Checked = true;
+        Find<TabControl>("mainTabs").SelectedTab = Find<TabPage>("gridPage");
         Form.Show();
-        DataGridView grid = Find<DataGridView>("resultsGrid");
+        DataGridView grid = Find<DataGridView>("addressGrid");
         grid.Rows.Add();
         return grid;
     }

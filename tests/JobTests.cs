@@ -13,44 +13,44 @@ public class JobTests : FormTest
     [Fact]
     public void StartKeepsOnlyTheVersionPage()
     {
-        Assert.Equal(new[] { "billingPage" }, Pages.Cast<TabPage>().Select(p => p.Name));
+        Assert.Equal(new[] { "versionPage" }, Pages.Cast<TabPage>().Select(p => p.Name));
     }
 
     [Fact]
     public void ModuleVersionChoosesThePages()
     {
         Find<RadioButton>("radioLm125").Checked = true;
-        Assert.Equal(new[] { "billingPage", "profilePage", "finalPage", "generalTab" }, Pages.Cast<TabPage>().Select(p => p.Name));
-        Assert.False(Find<RadioButton>("ThirdOptionRadio").Enabled);
-        Assert.False(Find<RadioButton>("FourthOptionRadio").Enabled);
-        Assert.False(Find<RadioButton>("FifthOptionRadio").Enabled);
+        Assert.Equal(new[] { "versionPage", "networkClassPage", "optionsPage", "addressPage" }, Pages.Cast<TabPage>().Select(p => p.Name));
+        Assert.False(Find<RadioButton>("vpnRadio").Enabled);
+        Assert.False(Find<RadioButton>("wirelessRadio").Enabled);
+        Assert.False(Find<RadioButton>("wiredRadio").Enabled);
 
-        Find<RadioButton>("thirdOptionRadio").Checked = true;
-        Assert.Contains(Find<TabPage>("summaryPage"), Pages.Cast<TabPage>());
-        Assert.DoesNotContain(Find<TabPage>("generalTab"), Pages.Cast<TabPage>());
-        Assert.True(Find<RadioButton>("FifthOptionRadio").Enabled);
+        Find<RadioButton>("radioLm142").Checked = true;
+        Assert.Contains(Find<TabPage>("cacheModePage"), Pages.Cast<TabPage>());
+        Assert.DoesNotContain(Find<TabPage>("addressPage"), Pages.Cast<TabPage>());
+        Assert.True(Find<RadioButton>("wiredRadio").Enabled);
     }
 
     [Fact]
     public void ExpandedCacheModeAddsTheGridPage()
     {
-        Find<RadioButton>("thirdOptionRadio").Checked = true;
-        Find<RadioButton>("secondOptionRadio").Checked = true;
-        Assert.Contains(Find<TabPage>("advancedTab"), Pages.Cast<TabPage>());
+        Find<RadioButton>("radioLm142").Checked = true;
+        Find<RadioButton>("expandedRadio").Checked = true;
+        Assert.Contains(Find<TabPage>("gridPage"), Pages.Cast<TabPage>());
 
-        Find<RadioButton>("classARadio").Checked = true;
-        Assert.DoesNotContain(Find<TabPage>("advancedTab"), Pages.Cast<TabPage>());
+        Find<RadioButton>("localhostRadio").Checked = true;
+        Assert.DoesNotContain(Find<TabPage>("gridPage"), Pages.Cast<TabPage>());
     }
 
     [Fact]
     public void AddressTypeEnablesItsInputAndRefreshFillsTheList()
     {
-        ComboBox list = Find<ComboBox>("TargetComboBox");
+        ComboBox list = Find<ComboBox>("AddressListComboBox");
         TextBox text = Find<TextBox>("AddressTextBox");
-        Find<RadioButton>("SecondOptionRadio").Checked = true;
+        Find<RadioButton>("addressListRadio").Checked = true;
         Assert.True(list.Enabled);
         Assert.False(text.Enabled);
-        Find<RadioButton>("FirstOptionRadio").Checked = true;
+        Find<RadioButton>("specifiedIpRadio").Checked = true;
         Assert.False(list.Enabled);
         Assert.True(text.Enabled);
 
@@ -101,10 +101,10 @@ public class JobTests : FormTest
     public void OkSavesTheChoiceAndCloses()
     {
         Find<RadioButton>("radioLm127").Checked = true;
-        Find<RadioButton>("FifthOptionRadio").Checked = true;
+        Find<RadioButton>("wiredRadio").Checked = true;
         Find<NumericUpDown>("classSelector").Value = 12;
         Form.Show();
-        Find<Button>("primaryButton").PerformClick();
+        Find<Button>("okButton").PerformClick();
 
         Assert.Equal(eLMVersion.LM127, SetupRegistry.LmVersion);
         Assert.Equal(eSpecifiedType.Wired, SetupRegistry.SpecifiedAddressType);
@@ -121,7 +121,7 @@ public class JobTests : FormTest
     public void CancelClosesWithoutAsking()
     {
         Form.Show();
-        Find<Button>("secondaryButton").PerformClick();
+        Find<Button>("cancelButton").PerformClick();
         Assert.Equal(DialogResult.Cancel, Form.DialogResult);
         Assert.True(Form.IsDisposed);
     }
@@ -130,15 +130,15 @@ public class JobTests : FormTest
     public void LogFileReceivesTheSessionUntilTheFormCloses()
     {
         Form.Show();
-        Find<RadioButton>("FifthOptionRadio").Checked = true;
-        Find<Button>("secondaryButton").PerformClick();
+        Find<RadioButton>("wiredRadio").Checked = true;
+        Find<Button>("cancelButton").PerformClick();
         string log = Directory.GetFiles(Path.Combine(TempFolder, Label.TempDir)).Single();
         string written = File.ReadAllText(log);
         Assert.Contains("fHl3ME0BRP+arRtwyP2Bj8ijTsE6xZ9PomTau2PPDzAn3J", written);
 
         using (MainForm next = new MainForm())
         {
-            ((RadioButton)typeof(MainForm).GetField("FifthOptionRadio", Hidden).GetValue(next)).Checked = true;
+            ((RadioButton)typeof(MainForm).GetField("wiredRadio", Hidden).GetValue(next)).Checked = true;
         }
         Assert.Equal(written, File.ReadAllText(log));
     }
