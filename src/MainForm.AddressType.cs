@@ -45,9 +45,9 @@ public partial class MainForm : Form
         {
             bool isListed = false;
 
-            if (dataSource != null)
+            if (addressList != null)
             {
-                ArrayList items = dataSource.b();
+                ArrayList items = addressList.b();
                 if (items != null)
                     isListed = items.Contains(SetupRegistry.GetServerAddress());
             }
@@ -66,34 +66,34 @@ public partial class MainForm : Form
 
         this.UpdateInputStates();
     }
-    private void OnSixthOptionChanged(object A_0, EventArgs A_1)
+    private void OnDefaultChanged(object sender, EventArgs e)
     {
         if (defaultRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("BaSbE/Z+Z7cnE9zjPYQyrdIs8ZOO/CC9/SvPzyb1NPiF50UkJ3v2s", 17));
     }
-    private void ConnectionSettings(object A_0, EventArgs A_1)
+    private void OnWiredChanged(object sender, EventArgs e)
     {
         if (wiredRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("fHl3ME0BRP+arRtwyP2Bj8ijTsE6xZ9PomTau2PPDzAn3J", 11));
     }
-    private void OnFourthOptionChanged(object A_0, EventArgs A_1)
+    private void OnWirelessChanged(object sender, EventArgs e)
     {
         if (wirelessRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("dX1cTgAGVcKooNcaw5GFSUQW6EIIlWYZpZ/pm/8Tq5CXzU0MyWWbU", 19));
     }
-    private void OnThirdOptionChanged(object A_0, EventArgs A_1)
+    private void OnVpnChanged(object sender, EventArgs e)
     {
         if (vpnRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("D5/YIyH+ZJ9gkAgUvDpTfzh2KZt6jx2LNrde0+i4p69octqrDFObFw", 0));
     }
-    private void OnSecondOptionChanged(object A_0, EventArgs A_1)
+    private void OnAddressListChanged(object sender, EventArgs e)
     {
         if (addressListRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("uZytNoVA+39ToHWpRaI9GtpD6bLDRyyf/Z3vUVIzhFL3KQ", 4));
 
         this.UpdateInputStates();
     }
-    private void OnFirstOptionChanged(object A_0, EventArgs A_1)
+    private void OnSpecifiedIpChanged(object sender, EventArgs e)
     {
         if (specifiedIpRadio.Checked)
             LogMessage(Prefix + LiteralProvider.b("E6q88Lf5J+8FciwHg7EHvm8TVW9CWGGkuOS+CkCDR+billJVEw==", 15));

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 
 public partial class MainForm : Form {
-   bool ValidateSelection2() {
+   bool ConfirmInvalidRows() {
       bool isValid = true;
       int count = 0;
       string noun = "";
-      count = CountMatchingRows(this.addressGrid);
+      count = CountInvalidRows(this.addressGrid);
       if (count <= 0) {
          return isValid;
       }
@@ -25,7 +25,7 @@ public partial class MainForm : Form {
       string detail = "";
       try{
          var report = new System.Text.StringBuilder();
-         if (this.IsSupportedVersion() && !this.IsPrimaryMode()) {
+         if (this.IsSupportedVersion() && !this.IsLm130OrLm142Selected()) {
             report.AppendLine("");
             report.AppendLine("");
             report.AppendLine("");
@@ -33,7 +33,7 @@ public partial class MainForm : Form {
             MessageBox.Show(report.ToString(), "", MessageBoxButtons.OK);
             return;
          }
-         if (this.IsSupportedVersion() && !this.IsPrimaryMode() && !this.IsSixNotSelected()) {
+         if (this.IsSupportedVersion() && !this.IsLm130OrLm142Selected() && !this.IsLm142Selected()) {
             MessageBox.Show(report.ToString(), "", MessageBoxButtons.OK);
             return;
          }
@@ -46,9 +46,9 @@ public partial class MainForm : Form {
          report.AppendLine("");
          report.AppendLine("");
          detail = "";
-         if (this.IsPrimaryMode() && this.IsSixNotSelected()) {
+         if (this.IsLm130OrLm142Selected() && this.IsLm142Selected()) {
             detail = "";
-         } else if (!this.IsPrimaryMode()) {
+         } else if (!this.IsLm130OrLm142Selected()) {
             detail = "";
          } else {
             detail = "";
@@ -74,11 +74,11 @@ public partial class MainForm : Form {
          }
          MessageBox.Show(report.ToString(), "", MessageBoxButtons.OK);
       } catch (Exception ex) {
-         LogEntry((object) null, ex.Message);
+         LogError(null, ex.Message);
       }
 
    }
-   void ApplyChosenOption() {
+   void ExportGridIfUsed() {
       if (this.radioLm130.Checked) {
          this.ExportGrid();
          return;
@@ -101,7 +101,7 @@ public partial class MainForm : Form {
             args.CellStyle.BackColor = System.Drawing.Color.White;
          }
       } catch (Exception ex) {
-         LogEntry((object) null, "" + ex.Message);
+         LogError(null, "" + ex.Message);
       }
    }
     void OnCurrentCellChanged(object sender, EventArgs args) {
@@ -111,12 +111,12 @@ public partial class MainForm : Form {
             int rowIndex = this.addressGrid.CurrentCell.RowIndex;
             int columnIndex = this.addressGrid.CurrentCell.ColumnIndex;
             if (rowIndex >= 0 && columnIndex == 1) {
-               ExportRow(this.addressGrid.Rows[rowIndex], false);
+               UpdateRowAddresses(this.addressGrid.Rows[rowIndex], false);
             }
             hasPendingEdit = true;
          }
       } catch (Exception ex) {
-         LogEntry((object) null, "" + ex.Message);
+         LogError(null, "" + ex.Message);
       }
 
    }

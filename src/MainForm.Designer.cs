@@ -68,7 +68,7 @@ public partial class MainForm : System.Windows.Forms.Form
         this.AddressListComboBox.SetBounds(160, 44, 200, 24);
         this.addressPage.Controls.Add(this.AddressTextBox);
         this.addressPage.Controls.Add(this.AddressListComboBox);
-        this.presenter = new SetupTool.AddressListView(this.AddressListComboBox);
+        this.addressListView = new SetupTool.AddressListView(this.AddressListComboBox);
         this.classSelector = new System.Windows.Forms.NumericUpDown();
         this.classSelector.Name = "classSelector";
         this.classSelector.SetBounds(16, 16, 80, 24);
@@ -115,18 +115,18 @@ public partial class MainForm : System.Windows.Forms.Form
         this.mainMenu.Name = "mainMenu";
         this.mainMenu.Items.Add(new System.Windows.Forms.ToolStripMenuItem("File", null,
             new System.Windows.Forms.ToolStripMenuItem("Refresh", null, this.RefreshAll, "refreshMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Choose log folder", null, this.LoadSettings, "logFolderMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Register tool folder", null, this.RunShutdownStep, "registerMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Choose log folder", null, this.OnChooseLogFolderClick, "logFolderMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Register tool folder", null, this.OnRegisterClick, "registerMenuItem"),
             new System.Windows.Forms.ToolStripMenuItem("OK", null, this.AcceptAndClose, "okMenuItem"),
             new System.Windows.Forms.ToolStripMenuItem("Exit", null, this.OnCancelClick, "exitMenuItem")));
         this.mainMenu.Items.Add(new System.Windows.Forms.ToolStripMenuItem("Help", null,
-            new System.Windows.Forms.ToolStripMenuItem("Version information", null, this.RunDeferredStep, "versionMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("About", null, this.RunQueuedStep, "aboutMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Information", null, this.RunRefreshStep, "informationMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Report", null, this.RunFinalStep, "reportMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Summary", null, this.RunInitStep, "summaryMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Build report", null, this.RunCleanupStep, "buildReportMenuItem"),
-            new System.Windows.Forms.ToolStripMenuItem("Build time", null, this.ShowTimestampedMessage, "buildTimeMenuItem")));
+            new System.Windows.Forms.ToolStripMenuItem("Version information", null, this.OnVersionInformationClick, "versionMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("About", null, this.OnAboutClick, "aboutMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Information", null, this.OnInformationClick, "informationMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Report", null, this.OnReportClick, "reportMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Summary", null, this.OnSummaryClick, "summaryMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Build report", null, this.OnBuildReportClick, "buildReportMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Build time", null, this.OnBuildTimeClick, "buildTimeMenuItem")));
         this.Name = "MainForm";
         this.Text = SetupTool.Properties.AppMessages.SETUP;
         this.ClientSize = new System.Drawing.Size(480, 356);
@@ -135,27 +135,27 @@ public partial class MainForm : System.Windows.Forms.Form
         this.Controls.Add(this.cancelButton);
         this.Controls.Add(this.mainMenu);
         this.MainMenuStrip = this.mainMenu;
-        this.Load += this.SaveSettings;
+        this.Load += this.OnFormLoad;
         this.FormClosing += this.ConfirmClose;
         this.FormClosed += this.ReleaseResources;
         this.okButton.Click += this.OnOkClick;
         this.cancelButton.Click += this.OnCancelClick;
         this.classSelector.ValueChanged += this.HandleNetworkClassChanged;
-        this.specifiedIpRadio.CheckedChanged += this.OnFirstOptionChanged;
-        this.addressListRadio.CheckedChanged += this.OnSecondOptionChanged;
-        this.vpnRadio.CheckedChanged += this.OnThirdOptionChanged;
-        this.wirelessRadio.CheckedChanged += this.OnFourthOptionChanged;
-        this.wiredRadio.CheckedChanged += this.ConnectionSettings;
-        this.defaultRadio.CheckedChanged += this.OnSixthOptionChanged;
+        this.specifiedIpRadio.CheckedChanged += this.OnSpecifiedIpChanged;
+        this.addressListRadio.CheckedChanged += this.OnAddressListChanged;
+        this.vpnRadio.CheckedChanged += this.OnVpnChanged;
+        this.wirelessRadio.CheckedChanged += this.OnWirelessChanged;
+        this.wiredRadio.CheckedChanged += this.OnWiredChanged;
+        this.defaultRadio.CheckedChanged += this.OnDefaultChanged;
         this.addressGrid.EditingControlShowing += this.OnEditingControlShowing;
-        this.addressGrid.RowValidating += this.OnRowSelected;
+        this.addressGrid.RowValidating += this.OnRowValidating;
         this.addressGrid.CellValidating += this.ValidateCell;
         this.addressGrid.CurrentCellDirtyStateChanged += this.CommitCurrentCellEdit;
         this.addressGrid.CellEnter += this.OnCellEnter;
         this.addressGrid.CellClick += this.OnCellClick;
         this.addressGrid.RowsAdded += this.OnRowsAdded;
-        this.addressGrid.UserAddedRow += this.OnRowChanged;
-        this.addressGrid.UserDeletedRow += this.OnRowLeave;
+        this.addressGrid.UserAddedRow += this.OnUserAddedRow;
+        this.addressGrid.UserDeletedRow += this.OnUserDeletedRow;
         this.addressGrid.CellDoubleClick += this.ShowCellInfo;
     }
 
@@ -185,7 +185,7 @@ public partial class MainForm : System.Windows.Forms.Form
         return label;
     }
 
-    private void SetTooltips()
+    private void SetCacheModeToolTips()
     {
         string connectivityText = LiteralProvider.b("Test the connectivity of the environment", 14);
         string configText = LiteralProvider.b("Customer configuration file not found", 14);
@@ -218,27 +218,27 @@ public partial class MainForm : System.Windows.Forms.Form
         toolTip3.SetToolTip(this.expandedRadio, configText);
         toolTip4.SetToolTip(this.allRadio, biosText);
     }
-    private void BindRadioEvents()
+    private void BindCacheModeEvents()
     {
-        this.localhostRadio.CheckedChanged += this.OnRadioCheckedChanged;
-        this.expandedRadio.CheckedChanged += this.OnRadioCheckedChanged;
-        this.allRadio.CheckedChanged += this.OnRadioCheckedChanged;
+        this.localhostRadio.CheckedChanged += this.OnCacheModeChanged;
+        this.expandedRadio.CheckedChanged += this.OnCacheModeChanged;
+        this.allRadio.CheckedChanged += this.OnCacheModeChanged;
     }
     #region Static Controls Handler
 
-    private void OnRadioCheckedChanged(object sender, System.EventArgs e)
+    private void OnCacheModeChanged(object sender, System.EventArgs e)
     {
         System.Windows.Forms.RadioButton radioButton = (System.Windows.Forms.RadioButton)sender;
         if (radioButton != null && radioButton.Checked)
         {
             LogMessage(MainForm.Prefix + LiteralProvider.b("Ransomware detection alert level set to ", 15) + radioButton.Text);
-            this.UpdateTabSelection();
+            this.UpdateGridPage();
         }
     }
     /// <summary>
     /// Shows or hides the grid page depending on the selected cache mode
     /// </summary>
-    private void UpdateTabSelection()
+    private void UpdateGridPage()
     {
         if (this.expandedRadio.Checked)
         {
@@ -251,7 +251,7 @@ public partial class MainForm : System.Windows.Forms.Form
     }
     #endregion Static Controls Handler
     #region Event Handler
-    private bool ValidateSelection()
+    private bool ValidateCacheMode()
     {
         if (!this.radioLm142.Checked)
         {
@@ -284,7 +284,7 @@ public partial class MainForm : System.Windows.Forms.Form
     /// <summary>
     /// Version and Copyrights information
     /// </summary>
-    private void ShowHelp()
+    private void ShowVersionInformation()
     {
         try
         {
@@ -317,7 +317,7 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         catch (System.Exception ex)
         {
-            LogEntry((System.Object)null, ex.Message);
+            LogError(null, ex.Message);
         }
     }
     /// <summary>
@@ -354,9 +354,9 @@ public partial class MainForm : System.Windows.Forms.Form
     /// <summary>
     /// Initialize the tool tips again
     /// </summary>
-    private void ResetOptions()
+    private void ResetToolTips()
     {
-        this.SetTooltips();
+        this.SetCacheModeToolTips();
     }
     #endregion FormInitialization
 }

@@ -164,7 +164,7 @@ public partial class MainForm : Form
 
     #endregion 
 
-    private bool ValidateAndReport()
+    private bool ValidateGrid()
     {
         bool _chang_or_not = false;
         string _MessageString = "";
@@ -192,7 +192,7 @@ public partial class MainForm : Form
             return false;
         }
 
-        int _failCount = CountMatchingRows(addressGrid);
+        int _failCount = CountInvalidRows(addressGrid);
         if (_failCount <= 0)
         {
             return true;
@@ -214,15 +214,15 @@ public partial class MainForm : Form
 
 
     //取出DataGrid內容
-    private static int CountMatchingRows(System.Windows.Forms.DataGridView A_0)
+    private static int CountInvalidRows(System.Windows.Forms.DataGridView grid)
     {
         int re_count = 0;
 
-        if (A_0 != null && A_0.Rows != null && A_0.Rows.Count > 0)
+        if (grid != null && grid.Rows != null && grid.Rows.Count > 0)
         {
-            for (int i = 0; i < A_0.Rows.Count; ++i)
+            for (int i = 0; i < grid.Rows.Count; ++i)
             {
-                System.Windows.Forms.DataGridViewRow _temprw = A_0.Rows[i];
+                System.Windows.Forms.DataGridViewRow _temprw = grid.Rows[i];
 
                 if (!ValidateRow(_temprw))
                 {
@@ -235,17 +235,17 @@ public partial class MainForm : Form
     }
 
 
-    private static int CountValidRows(System.Windows.Forms.DataGridView A_0)
+    private static int CountValidRows(System.Windows.Forms.DataGridView grid)
     {
         //計算總共有效執行次數
         int re_count = 0;
-        if (A_0 != null && A_0.Rows != null && A_0.Rows.Count > 0)
+        if (grid != null && grid.Rows != null && grid.Rows.Count > 0)
         {
             System.Windows.Forms.DataGridViewCellCollection _rwcell;
-            for (int i = 0; i < A_0.Rows.Count; ++i)
+            for (int i = 0; i < grid.Rows.Count; ++i)
             {
                 //逐行執行
-                _rwcell = A_0.Rows[i].Cells;
+                _rwcell = grid.Rows[i].Cells;
 
                 if (_rwcell != null)
                 {

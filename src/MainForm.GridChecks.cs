@@ -19,7 +19,7 @@ using System.Windows.Forms;
                     l_value = ReadValueCell(row);
                     l_type = ReadTypeCell(row);
 
-                    if (AllPartsPresent(l_name, l_value, l_type))
+                    if (IsRowEmpty(l_name, l_value, l_type))
                     {
                         row.ErrorText = null;
                     }
@@ -44,7 +44,7 @@ using System.Windows.Forms;
         }
 
 
-        static bool AllPartsPresent(string first, string second, string third)
+        static bool IsRowEmpty(string first, string second, string third)
         {
             if (string.IsNullOrEmpty(first) &&
                 string.IsNullOrEmpty(second))
@@ -57,11 +57,11 @@ using System.Windows.Forms;
 
         static bool ValidateAddressParts(string name, string address, string type)
         {
-            if (!IsEmptyValue(name))
+            if (!IsValidName(name))
             {
                 return false;
             }
-            else if (!IsInvalidFormat(address))
+            else if (!IsWellFormedAddress(address))
             {
                 return false;
             }
@@ -92,7 +92,7 @@ using System.Windows.Forms;
                     l_error = ValidateCharacters(text);
                     break;
                 case 1:
-                    l_error = ParseAddress(text);   // IP check
+                    l_error = ValidateAddress(text);   // IP check
                     break;
                 default:
                     break;
@@ -108,7 +108,7 @@ using System.Windows.Forms;
             return true;
         }
 
-        static bool IsEmptyValue(string text)
+        static bool IsValidName(string text)
         {
             bool result = true;
 
@@ -152,7 +152,7 @@ using System.Windows.Forms;
         }
 
 
-        static bool IsInvalidFormat(string text)
+        static bool IsWellFormedAddress(string text)
         {
             bool result = true;
 
@@ -164,7 +164,7 @@ using System.Windows.Forms;
             {
                 return result;
             }
-            else if (MainForm.ParseAddress(text) == null)
+            else if (MainForm.ValidateAddress(text) == null)
             {
                 result = true;
             }
@@ -177,7 +177,7 @@ using System.Windows.Forms;
         }
 
 
-        static string ParseAddress(string address)
+        static string ValidateAddress(string address)
         {
             // return value
             string result = null;
@@ -247,15 +247,15 @@ using System.Windows.Forms;
         /// <summary>
         /// Init tooltips.
         /// </summary>
-        private void InitializeForm2()
+        private void InitializeToolTips()
         {
-            InitializeToolTips2();
+            InitializeScreenToolTips();
         }
 
         /// <summary>
         /// Init tooltips for the screen.
         /// </summary>
-        private void InitializeToolTips2()
+        private void InitializeScreenToolTips()
         {
             // Init all tool tips.
             string tooltip1 = "Select check box to enable MGMT port.";

@@ -9,7 +9,7 @@ using System.Xml;
 public partial class MainForm : Form
 {
     #region Events
-    private void OnRowSelected(object sender, DataGridViewCellCancelEventArgs e)
+    private void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
     {
         ValidateRow(addressGrid.Rows[e.RowIndex]);
     }
@@ -28,7 +28,7 @@ public partial class MainForm : Form
         }
         catch (Exception ex)
         {
-            LogEntry(null, SetupTool.Properties.Strings.setinf8 + ex.Message);
+            LogError(null, SetupTool.Properties.Strings.setinf8 + ex.Message);
         }
     }
 
@@ -52,12 +52,12 @@ public partial class MainForm : Form
                 rowIndex = addressGrid.CurrentCell.RowIndex;
                 colIndex = addressGrid.CurrentCell.ColumnIndex;
                 if (rowIndex >= 0 && colIndex == 2)
-                    ExportRow(addressGrid.Rows[rowIndex], false);
+                    UpdateRowAddresses(addressGrid.Rows[rowIndex], false);
             }
         }
         catch (Exception ex)
         {
-            LogEntry(null, "Bir hata oluştu\n" + ex.Message);
+            LogError(null, "Bir hata oluştu\n" + ex.Message);
         }
     }
 
@@ -77,12 +77,12 @@ public partial class MainForm : Form
         hasPendingEdit = true;
     }
 
-    void OnRowChanged(object sender, DataGridViewRowEventArgs e)
+    void OnUserAddedRow(object sender, DataGridViewRowEventArgs e)
     {
         hasPendingEdit = true;
     }
 
-    private void OnRowLeave(object sender, DataGridViewRowEventArgs e)
+    private void OnUserDeletedRow(object sender, DataGridViewRowEventArgs e)
     {
         hasPendingEdit = true;
     }
@@ -143,13 +143,13 @@ public partial class MainForm : Form
         return -1;
     }
 
-    private static int NormalizeColumnWidth(int width)
+    private static int ClampPrefixLength(int prefixLength)
     {
-        if (width < 8)
+        if (prefixLength < 8)
             return 8;
-        if (width > 32)
+        if (prefixLength > 32)
             return 32;
-        return width;
+        return prefixLength;
     }
     #endregion
     #region Formlar yükleniyor
@@ -167,18 +167,18 @@ public partial class MainForm : Form
             if (File.Exists(settingsFile))
                 document.Load(settingsFile);
             else
-                document.LoadXml(Footer);
+                document.LoadXml(EmptyDocument);
             XmlNodeList nodes = document.DocumentElement.SelectNodes(LiteralProvider.b("", 12));
             int count = 0;
             foreach (XmlNode serverXmlNode in nodes)
             {
-                string onclick = GetAttributeValue(serverXmlNode, "type");
-                onclick = SanitizeName(onclick);
+                string type = GetAttributeValue(serverXmlNode, "type");
+                type = SanitizeName(type);
                 string ip = GetAttributeValue(serverXmlNode, "ip");
-                string acik = GetAttributeValue(serverXmlNode, "description");
+                string description = GetAttributeValue(serverXmlNode, "description");
                 int rowNumber = addressGrid.Rows.Add();
                 DataGridViewRow row = addressGrid.Rows[rowNumber];
-                SetRowValues(row, (onclick), (ip), (acik));
+                SetRowValues(row, type, ip, description);
                 count++;
                 if (count >= 32)
                     break;
@@ -193,9 +193,9 @@ public partial class MainForm : Form
         }
         catch (Exception ex)
         {
-            LogEntry(null, SetupTool.Properties.Strings.setinf9);
-            LogEntry(null, LiteralProvider.b("", 12) + GetExportFilePath());
-            LogEntry(null, ex.Message);
+            LogError(null, SetupTool.Properties.Strings.setinf9);
+            LogError(null, LiteralProvider.b("", 12) + GetExportFilePath());
+            LogError(null, ex.Message);
         }
     }
     #endregion

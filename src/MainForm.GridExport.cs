@@ -22,7 +22,7 @@ public partial class MainForm : Form
     try
     {
       document = new XmlDocument();
-      document.LoadXml(Header);
+      document.LoadXml(EmptyDocument);
       parentNode = document.DocumentElement.SelectSingleNode(LiteralProvider.Get("\xbb\xd8\xf1\xed\xee\xe1\x86", 10));
       if (parentNode != null && addressGrid != null && addressGrid.Rows != null && addressGrid.Rows.Count > 0)
       {
@@ -76,7 +76,6 @@ public partial class MainForm : Form
       if (hasPendingEdit || hasInvalidRows)
       {
         folder = GetExportFolder();
-        GetExportFilePath();
         if (!Directory.Exists(folder))
         {
           Directory.CreateDirectory(folder);
@@ -91,9 +90,9 @@ public partial class MainForm : Form
     }
     catch (Exception exception)
     {
-      LogEntry(null, LiteralProvider.Get("\xbb\xc6\xf4\xe9\xea\xf8\x97", 10));
-      LogEntry(null, LiteralProvider.Get("\xbb\xc8\xf2\xf0\xed\xbb\xd1\xfc\xee\xeb\x80\xb5\xec\xfc\xed\xfd\xe2\x8d\x8c\x97\x97\xf8\xf2\xe3\xeb\xec\xe2\xe1\x85\xe9\xfd\x8d\x86\x80\x8c\x87", 10) + GetExportFilePath());
-      LogEntry(null, exception.Message);
+      LogError(null, LiteralProvider.Get("\xbb\xc6\xf4\xe9\xea\xf8\x97", 10));
+      LogError(null, LiteralProvider.Get("\xbb\xc8\xf2\xf0\xed\xbb\xd1\xfc\xee\xeb\x80\xb5\xec\xfc\xed\xfd\xe2\x8d\x8c\x97\x97\xf8\xf2\xe3\xeb\xec\xe2\xe1\x85\xe9\xfd\x8d\x86\x80\x8c\x87", 10) + GetExportFilePath());
+      LogError(null, exception.Message);
       return;
     }
   }
@@ -108,7 +107,7 @@ public partial class MainForm : Form
     {
       typeCell.Items.Add(length.ToString());
     }
-    prefixLength = NormalizeColumnWidth(ParseIntOrDefault(type));
+    prefixLength = ClampPrefixLength(ParseIntOrDefault(type));
     typeCell.Value = typeCell.Items[prefixLength - 8];
     value = AppendSuffixIfMissing(value);
     WriteCellText(row, 3, GetNetworkAddress(value, prefixLength));
@@ -221,7 +220,7 @@ public partial class MainForm : Form
     {
     }
   }
-  static void ExportRow(DataGridViewRow row, bool unused)
+  static void UpdateRowAddresses(DataGridViewRow row, bool unused)
   {
     string value, type;
     int prefixLength;
@@ -235,14 +234,14 @@ public partial class MainForm : Form
         WriteCellText(row, 4, "");
         return;
       }
-      prefixLength = NormalizeColumnWidth(ParseIntOrDefault(type));
+      prefixLength = ClampPrefixLength(ParseIntOrDefault(type));
       value = AppendSuffixIfMissing(value);
       WriteCellText(row, 3, GetNetworkAddress(value, prefixLength));
       WriteCellText(row, 4, GetBroadcastAddress(value, prefixLength));
     }
     catch (Exception exception)
     {
-      LogEntry(null, LiteralProvider.Get("", 4) + exception.Message);
+      LogError(null, LiteralProvider.Get("", 4) + exception.Message);
     }
   }
 }

@@ -18,7 +18,7 @@ public partial class MainForm : Form
 
     private void ChooseLogFolder()
     {
-        string directory = Title;
+        string directory = logFolder;
         try
         {
             using FolderBrowserDialog dialog = new FolderBrowserDialog();
@@ -28,7 +28,7 @@ public partial class MainForm : Form
 
             if (dialog.ShowDialog() != DialogResult.OK)
             {
-                LogEntry(null, Label.DefaultDirectoryWarning);
+                LogError(null, Label.DefaultDirectoryWarning);
                 return;
             }
 
@@ -36,8 +36,8 @@ public partial class MainForm : Form
         }
         catch (Exception E)
         {
-            LogEntry(null, Label.DefaultDirectoryWarning);
-            LogEntry(null, Prefix + Label.DefaultDirectoryError + E.Message);
+            LogError(null, Label.DefaultDirectoryWarning);
+            LogError(null, Prefix + Label.DefaultDirectoryError + E.Message);
             return;
         }
 
@@ -48,27 +48,27 @@ public partial class MainForm : Form
 
         if (string.IsNullOrEmpty(directory))
         {
-            LogEntry(null, Label.DefaultDirectoryWarning);
+            LogError(null, Label.DefaultDirectoryWarning);
             return;
         }
 
         if (directory.IndexOfAny(Path.GetInvalidPathChars()) != -1)
         {
-            LogEntry(null, Label.DefaultDirectoryWarning);
-            LogEntry(null, Prefix + Label.CurrentDirectory + directory);
+            LogError(null, Label.DefaultDirectoryWarning);
+            LogError(null, Prefix + Label.CurrentDirectory + directory);
             return;
         }
 
         if (!Directory.Exists(directory))
         {
-            LogEntry(null, Label.DefaultDirectoryWarning);
-            LogEntry(null, Prefix + Label.CurrentDirectory + directory);
+            LogError(null, Label.DefaultDirectoryWarning);
+            LogError(null, Prefix + Label.CurrentDirectory + directory);
             return;
         }
 
-        Title = directory;
-        IsEnabled = false;
-        OpenLogFile(Title);
+        logFolder = directory;
+        isLogOpen = false;
+        OpenLogFile(logFolder);
     }
 
     private void OpenLogFile(string directory)
@@ -80,7 +80,7 @@ public partial class MainForm : Form
 
         try
         {
-            if (IsEnabled)
+            if (isLogOpen)
             {
                 return;
             }
@@ -110,11 +110,11 @@ public partial class MainForm : Form
             }
 
             FileLogger.a(logFile);
-            IsEnabled = true;
+            isLogOpen = true;
         }
         catch (Exception E)
         {
-            LogEntry(null, Label.DefaultDirectoryWarning + E.Message);
+            LogError(null, Label.DefaultDirectoryWarning + E.Message);
         }
     }
 
@@ -140,7 +140,7 @@ public partial class MainForm : Form
         {
             using Process p = Process.GetCurrentProcess();
             timestamp = File.GetLastWriteTime(p.MainModule.FileName);
-            buildTimestamp = timestamp.ToString(Caption,
+            buildTimestamp = timestamp.ToString(TimestampFormat,
                 System.Globalization.DateTimeFormatInfo.InvariantInfo);
         }
         catch(Exception)
@@ -162,34 +162,34 @@ public partial class MainForm : Form
         }
     }
 
-    public new string CompanyName
+    public string OsDescription
     {
         get
         {
-            return this.companyName;
+            return this.osDescription;
         }
         private set
         {
-            this.companyName = value;
+            this.osDescription = value;
         }
     }
 
-    public new string ProductName
+    public string OsVersion
     {
         get
         {
-            return this.productName;
+            return this.osVersion;
         }
         private set
         {
-            this.productName = value;
+            this.osVersion = value;
         }
     }
 
     private void LoadProductInfo()
     {
-        this.CompanyName = SystemInfo.GetFullOsDescription();
-        this.ProductName = SystemInfo.GetRegistryVersion();
+        this.OsDescription = SystemInfo.GetFullOsDescription();
+        this.OsVersion = SystemInfo.GetRegistryVersion();
         this.ApplicationName = SystemInfo.QueryWmiInfo();
     }
 
@@ -267,7 +267,7 @@ public partial class MainForm : Form
         RaiseLogged(new LogEntry(LogDefaults.a, message));
     }
 
-    private static void LogEntry(object source, string message)
+    private static void LogError(object source, string message)
     {
         RaiseLogged(new LogEntry(source, LogDefaults.h, message));
     }

@@ -70,11 +70,11 @@ public partial class MainForm : Form
 
             // 保持しているクラスを範囲内に補正
             eClass_saved = SetupRegistry.NetworkClass;
-            if (eClass_saved == 0 || eClass_saved == eNetworkClass.Z)
+            if (eClass_saved == eNetworkClass.None || eClass_saved == eNetworkClass.Z)
                 eClass_select = eClass;
             else if (eClass_saved < eClass_min)
                 eClass_select = eClass_min;
-            else if ((int)eClass_saved <= 4)
+            else if (eClass_saved <= eNetworkClass.D)
                 eClass_select = eClass_saved;
             else
                 eClass_select = eNetworkClass.D;
@@ -92,18 +92,18 @@ public partial class MainForm : Form
     /// <summary>
     /// クラス変更イベント
     /// </summary>
-    private void HandleNetworkClassChanged(object A_0, EventArgs A_1)
+    private void HandleNetworkClassChanged(object sender, EventArgs e)
     {
         eNetworkClass _Class;
-        int num = 6;
-        if (A_0 == null) return;
-        _Class = NetworkClassConverter.FromPrefixLength((int)((NumericUpDown)A_0).Value);
+        int literalKey = 6;
+        if (sender == null) return;
+        _Class = NetworkClassConverter.FromPrefixLength((int)((NumericUpDown)sender).Value);
         if (isIpFieldsEnabled)
         {
             // Networkアドレスを更新
             SetFirstAddressText(_Class, SetupRegistry.ServerAddress);
             // 結果をログに出力
-            LogMessage(Prefix + LiteralProvider.b("", num) + _Class.ToString() + LiteralProvider.b("", num) + firstAddressLabel.Text);
+            LogMessage(Prefix + LiteralProvider.b("", literalKey) + _Class.ToString() + LiteralProvider.b("", literalKey) + firstAddressLabel.Text);
         }
     }
     #endregion
@@ -113,8 +113,8 @@ public partial class MainForm : Form
     /// </summary>
     private void InitializeForm()
     {
-        this.LoadPages();
-        this.ApplyPages();
+        this.LoadAddresses();
+        this.ShowAddresses();
         RefreshNetworkState();
     }
 
@@ -128,7 +128,7 @@ public partial class MainForm : Form
         try
         {
             _Out = new StringBuilder();
-            if (!IsSupportedVersion() || IsOptionEnabled())
+            if (!IsSupportedVersion() || IsLm130OrEarlierSelected())
             {
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
@@ -137,14 +137,14 @@ public partial class MainForm : Form
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
             }
-            if (!IsSupportedVersion() || IsPrimaryMode())
+            if (!IsSupportedVersion() || IsLm130OrLm142Selected())
             {
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
             }
-            if (!IsSupportedVersion() || IsSixNotSelected())
+            if (!IsSupportedVersion() || IsLm142Selected())
             {
                 _Out.AppendLine(LiteralProvider.b("", 18));
                 _Out.AppendLine("");
@@ -157,7 +157,7 @@ public partial class MainForm : Form
         }
         catch (Exception ex)
         {
-            LogEntry(null, ex.Message);
+            LogError(null, ex.Message);
         }
     }
 
@@ -173,35 +173,35 @@ public partial class MainForm : Form
     /// <summary>
     /// ネットワークのクラスを設定
     /// </summary>
-    /// <param name="A_0">ネットワークのクラス</param>
-    private void SetNetworkClassValue(eNetworkClass A_0)
+    /// <param name="networkClass">ネットワークのクラス</param>
+    private void SetNetworkClassValue(eNetworkClass networkClass)
     {
-        classSelector.Value = NetworkClassConverter.GetPrefixLength(A_0);
+        classSelector.Value = NetworkClassConverter.GetPrefixLength(networkClass);
     }
 
     /// <summary>
     /// ネットワークアドレスのテキストを設定
     /// </summary>
-    /// <param name="A_0">ネットワークのクラス</param>
-    /// <param name="A_1">IPアドレス</param>
-    private void SetFirstAddressText(eNetworkClass A_0, IPAddress A_1)
+    /// <param name="networkClass">ネットワークのクラス</param>
+    /// <param name="address">IPアドレス</param>
+    private void SetFirstAddressText(eNetworkClass networkClass, IPAddress address)
     {
-        firstAddressLabel.Text = FormatAddress(A_0, A_1);
+        firstAddressLabel.Text = FormatAddress(networkClass, address);
     }
 
     /// <summary>
     /// ネットワークアドレスのテキストを取得
     /// </summary>
-    /// <param name="A_0">ネットワークのクラス</param>
-    /// <param name="A_1">IPアドレス</param>
+    /// <param name="networkClass">ネットワークのクラス</param>
+    /// <param name="address">IPアドレス</param>
     /// <returns>ネットワークアドレスのテキスト</returns>
-    private string FormatAddress(eNetworkClass A_0, IPAddress A_1)
+    private string FormatAddress(eNetworkClass networkClass, IPAddress address)
     {
         string _Out = null;
         byte[] _Mask = new byte[4];
         byte[] _Host;
-        int num = 6;
-        _Host = A_1.GetAddressBytes();
+        int literalKey = 6;
+        _Host = address.GetAddressBytes();
         if (_Host != null)
         {
             for (int i = 0; i < _Host.Length && i < 4; i++)
@@ -209,19 +209,19 @@ public partial class MainForm : Form
                 _Mask[i] = _Host[i];
             }
         }
-        switch (A_0)
+        switch (networkClass)
         {
             case eNetworkClass.A:
-                _Out = _Mask[0].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num);
+                _Out = _Mask[0].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey);
                 break;
             case eNetworkClass.B:
-                _Out = _Mask[0].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num) + _Mask[1].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num);
+                _Out = _Mask[0].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey) + _Mask[1].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey);
                 break;
             case eNetworkClass.C:
-                _Out = _Mask[0].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num) + _Mask[1].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num) + _Mask[2].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num);
+                _Out = _Mask[0].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey) + _Mask[1].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey) + _Mask[2].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey);
                 break;
             default:
-                _Out = _Mask[0].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num) + _Mask[1].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num) + _Mask[2].ToString(LiteralProvider.b("", num)) + LiteralProvider.b("", num) + _Mask[3].ToString(LiteralProvider.b("", num));
+                _Out = _Mask[0].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey) + _Mask[1].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey) + _Mask[2].ToString(LiteralProvider.b("", literalKey)) + LiteralProvider.b("", literalKey) + _Mask[3].ToString(LiteralProvider.b("", literalKey));
                 break;
         }
         return _Out;
@@ -236,7 +236,7 @@ public partial class MainForm : Form
         localhostRadio.Text = LiteralProvider.b("", 15);
         expandedRadio.Text = LiteralProvider.b("", 15);
         allRadio.Text = LiteralProvider.b("", 15);
-        SetTooltips();
+        SetCacheModeToolTips();
         this.LoadCacheMode();
     }
     #endregion

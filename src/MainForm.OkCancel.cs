@@ -79,14 +79,14 @@ public partial class MainForm : System.Windows.Forms.Form
         {
             return;
         }
-        IsLoaded = true;
+        isAccepted = true;
         DialogResult = System.Windows.Forms.DialogResult.OK;
         Close();
     }
 
     private void OnCancelClick(object sender, System.EventArgs args)
     {
-        IsCompact = true;
+        isCancelled = true;
         DialogResult = System.Windows.Forms.DialogResult.Cancel;
         Close();
     }
@@ -98,11 +98,11 @@ public partial class MainForm : System.Windows.Forms.Form
             System.Windows.Forms.MessageBox.Show(LiteralProvider.b("", 12), LiteralProvider.b("", 12));
             return false;
         }
-        if (!ValidateSelection())
+        if (!ValidateCacheMode())
         {
             return false;
         }
-        if (!ValidateAndReport())
+        if (!ValidateGrid())
         {
             return false;
         }
@@ -120,10 +120,10 @@ public partial class MainForm : System.Windows.Forms.Form
             }
         }
 
-        InitializeVersionState();
+        StoreVersionSelection();
         ApplyCacheMode();
-        RunPostLoadStep(null, System.EventArgs.Empty);
-        RunSecondaryStep(null, System.EventArgs.Empty);
+        StoreSpecifiedType();
+        StoreServerAddress();
         SetupRegistry.NetworkClass = GetNetworkClass();
 
         string extraHint = LiteralProvider.b("", 12);
@@ -145,8 +145,8 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         catch (System.Exception ex)
         {
-            LogEntry(null, Prefix + caption);
-            LogEntry(null, Prefix + LiteralProvider.b("", 12) + ex.Message);
+            LogError(null, Prefix + caption);
+            LogError(null, Prefix + LiteralProvider.b("", 12) + ex.Message);
             message = LiteralProvider.b("", 12) + ex.Message;
             if (System.Environment.OSVersion.Version.Major >= 5)
             {
@@ -166,9 +166,9 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         catch (System.UnauthorizedAccessException ex)
         {
-            LogEntry(null, Prefix + caption);
-            LogEntry(null, Prefix + LiteralProvider.b("", 12));
-            LogEntry(null, Prefix + LiteralProvider.b("", 12) + ex.Message);
+            LogError(null, Prefix + caption);
+            LogError(null, Prefix + LiteralProvider.b("", 12));
+            LogError(null, Prefix + LiteralProvider.b("", 12) + ex.Message);
             message = LiteralProvider.b("", 12) + ex.Message;
             if (System.Environment.OSVersion.Version.Major >= 5)
             {
@@ -179,8 +179,8 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         catch (System.Exception ex)
         {
-            LogEntry(null, Prefix + caption);
-            LogEntry(null, Prefix + LiteralProvider.b("", 12) + ex.Message);
+            LogError(null, Prefix + caption);
+            LogError(null, Prefix + LiteralProvider.b("", 12) + ex.Message);
             message = LiteralProvider.b("", 12) + ex.Message;
             if (System.Environment.OSVersion.Version.Major >= 5)
             {
@@ -199,9 +199,9 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         catch (System.UnauthorizedAccessException ex)
         {
-            LogEntry(null, caption);
-            LogEntry(null, LiteralProvider.b("", 12));
-            LogEntry(null, LiteralProvider.b("", 12) + ex.Message);
+            LogError(null, caption);
+            LogError(null, LiteralProvider.b("", 12));
+            LogError(null, LiteralProvider.b("", 12) + ex.Message);
             message = LiteralProvider.b("", 12) + ex.Message;
             if (System.Environment.OSVersion.Version.Major >= 5)
             {
@@ -212,8 +212,8 @@ public partial class MainForm : System.Windows.Forms.Form
         }
         catch (System.Exception ex)
         {
-            LogEntry(null, caption);
-            LogEntry(null, LiteralProvider.b("", 12) + ex.Message);
+            LogError(null, caption);
+            LogError(null, LiteralProvider.b("", 12) + ex.Message);
             message = LiteralProvider.b("", 12) + ex.Message;
             if (System.Environment.OSVersion.Version.Major >= 5)
             {
@@ -223,13 +223,13 @@ public partial class MainForm : System.Windows.Forms.Form
             return false;
         }
 
-        ApplyChosenOption();
+        ExportGridIfUsed();
 
         bool settingsChanged =
-            string.Compare(keyAlpha, SetupRegistry.GetEdition(), true) != 0 ||
-            string.Compare(keyBeta, SetupRegistry.GetSpecifiedAddressType(), true) != 0 ||
-            string.Compare(keyGamma, SetupRegistry.GetServerAddress(), true) != 0 ||
-            string.Compare(keyDelta, SetupRegistry.GetNetworkClass(), true) != 0;
+            string.Compare(savedCacheMode, SetupRegistry.GetEdition(), true) != 0 ||
+            string.Compare(savedSpecifiedAddressType, SetupRegistry.GetSpecifiedAddressType(), true) != 0 ||
+            string.Compare(savedServerAddress, SetupRegistry.GetServerAddress(), true) != 0 ||
+            string.Compare(savedNetworkClass, SetupRegistry.GetNetworkClass(), true) != 0;
 
         if (settingsChanged || hasPendingEdit)
         {

@@ -11,7 +11,7 @@ public partial class MainForm : Form
 		int literalKey = 18;
 		try
 		{
-			if (!this.IsSupportedVersion() || this.IsOptionEnabled())
+			if (!this.IsSupportedVersion() || this.IsLm130OrEarlierSelected())
 			{
 				stringBuilder.AppendLine(LiteralProvider.b("\u0005\u0006\u001c\u0013|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
@@ -32,14 +32,14 @@ public partial class MainForm : Form
 				stringBuilder.AppendLine(LiteralProvider.b("\r\u0003\u0007\u001b|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
 			}
-			if (!this.IsSupportedVersion() || this.IsPrimaryMode())
+			if (!this.IsSupportedVersion() || this.IsLm130OrLm142Selected())
 			{
 				stringBuilder.AppendLine(LiteralProvider.b("\u0004\u000f\r\u0014\t|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
 				stringBuilder.AppendLine(LiteralProvider.b("\u000f\u0011\u001a\u001a\t|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
 			}
-			if (!this.IsSupportedVersion() || this.IsSixNotSelected())
+			if (!this.IsSupportedVersion() || this.IsLm142Selected())
 			{
 				stringBuilder.AppendLine(LiteralProvider.b("\u000f\u0011\u001a\u001a\t|\u001d\b\u0015\r๣\u200b༧ა๭》\u0017\u001d\u000e\u0019ǲ\u001d\u0015།๋ᄣИ\u0013\u001c༆࿬छΖͤ୹̹࿾\u0004\u0014\u001a", literalKey));
 				stringBuilder.AppendLine("");
@@ -50,7 +50,7 @@ public partial class MainForm : Form
 		}
 		catch (Exception ex)
 		{
-			LogEntry(null, ex.Message);
+			LogError(null, ex.Message);
 		}
 	}
 
@@ -59,7 +59,7 @@ public partial class MainForm : Form
 		this.SyncRadioButtonsFromVersion();
 	}
 
-	private void BindRadioEvents2()
+	private void BindVersionEvents()
 	{
 		this.radioLm125.CheckedChanged += new EventHandler(this.OnVersionChecked);
 		this.radioLm127.CheckedChanged += new EventHandler(this.OnVersionChecked);
@@ -130,11 +130,11 @@ public partial class MainForm : Form
 		}
 		catch (Exception ex)
 		{
-			LogEntry(null, ex.Message);
+			LogError(null, ex.Message);
 		}
 	}
 
-	private void InitializeVersionState()
+	private void StoreVersionSelection()
 	{
 		this.ApplyVersionSelection();
 	}

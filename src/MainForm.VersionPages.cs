@@ -34,7 +34,7 @@ public partial class MainForm : Form
 
     private void ApplyTabState()
     {
-        int nHeight = 8;
+        int literalKey = 8;
         if (radioLm125.Checked)
         {
             wiredRadio.Checked = false;
@@ -52,62 +52,62 @@ public partial class MainForm : Form
         }
         if (radioLm125.Checked)   //LM125
         {
-            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_96832/MEINFO.exe", nHeight));
+            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_96832/MEINFO.exe", literalKey));
             RemoveTab(cacheModePage);
             RemoveTab(gridPage);
-            int height = GetTabIndex(versionPage, 1);
-            InsertTab(networkClassPage, height + 1);
-            InsertTab(optionsPage, height + 2);
-            InsertTab(addressPage, height + 3);
+            int index = GetTabIndex(versionPage, 1);
+            InsertTab(networkClassPage, index + 1);
+            InsertTab(optionsPage, index + 2);
+            InsertTab(addressPage, index + 3);
             enableCheckBox.Checked = true;
             RemoveTab(gridPage);
         }
         else if (radioLm127.Checked)   //LM127
         {
-            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_127/MEINFO.exe", nHeight));
+            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_127/MEINFO.exe", literalKey));
             RemoveTab(cacheModePage);
             RemoveTab(gridPage);
-            int height = GetTabIndex(versionPage, 1);
-            InsertTab(networkClassPage, height + 1);
-            InsertTab(optionsPage, height + 2);
-            InsertTab(addressPage, height + 3);
+            int index = GetTabIndex(versionPage, 1);
+            InsertTab(networkClassPage, index + 1);
+            InsertTab(optionsPage, index + 2);
+            InsertTab(addressPage, index + 3);
             enableCheckBox.Checked = false;
             RemoveTab(gridPage);
         }
         else if (radioLm128.Checked)   //LM128
         {
-            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_128/MEINFO.exe", nHeight));
+            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_128/MEINFO.exe", literalKey));
             RemoveTab(cacheModePage);
             RemoveTab(gridPage);
-            int height = GetTabIndex(versionPage, 1);
-            InsertTab(networkClassPage, height + 1);
-            InsertTab(optionsPage, height + 2);
-            InsertTab(addressPage, height + 3);
+            int index = GetTabIndex(versionPage, 1);
+            InsertTab(networkClassPage, index + 1);
+            InsertTab(optionsPage, index + 2);
+            InsertTab(addressPage, index + 3);
             enableCheckBox.Checked = true;
             RemoveTab(gridPage);
         }
         else if (radioLm130.Checked)
         {
-            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_96832/MEINFO.exe", nHeight));
+            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_96832/MEINFO.exe", literalKey));
             RemoveTab(cacheModePage);
-            int height = GetTabIndex(versionPage, 1);
-            InsertTab(gridPage, height + 1);
-            InsertTab(networkClassPage, height + 2);
-            InsertTab(optionsPage, height + 3);
-            InsertTab(addressPage, height + 4);
+            int index = GetTabIndex(versionPage, 1);
+            InsertTab(gridPage, index + 1);
+            InsertTab(networkClassPage, index + 2);
+            InsertTab(optionsPage, index + 3);
+            InsertTab(addressPage, index + 4);
             enableCheckBox.Checked = true;
         }
         else if (radioLm142.Checked)
         {
-            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_130/MEINFO.exe", nHeight));
+            LogMessage(Prefix + LiteralProvider.b("Z1014400J/USL/Module_130/MEINFO.exe", literalKey));
             RemoveTab(networkClassPage);
             RemoveTab(optionsPage);
             RemoveTab(addressPage);
-            int height = GetTabIndex(versionPage, 1);
-            InsertTab(cacheModePage, height + 1);
+            int index = GetTabIndex(versionPage, 1);
+            InsertTab(cacheModePage, index + 1);
             if (expandedRadio.Checked)
             {
-                InsertTab(gridPage, height + 2);
+                InsertTab(gridPage, index + 2);
             }
             else
             {
@@ -124,7 +124,7 @@ public partial class MainForm : Form
         }
     }
 
-    private bool IsOptionEnabled()
+    private bool IsLm130OrEarlierSelected()
     {
         if (radioLm125.Checked)
         {
@@ -145,7 +145,7 @@ public partial class MainForm : Form
         return false;
     }
 
-    private bool IsPrimaryMode()
+    private bool IsLm130OrLm142Selected()
     {
         if (radioLm130.Checked)
         {
@@ -158,7 +158,7 @@ public partial class MainForm : Form
         return false;
     }
 
-    private bool IsSixNotSelected()
+    private bool IsLm142Selected()
     {
         if (radioLm142.Checked)
         {
@@ -194,59 +194,59 @@ public partial class MainForm : Form
 
     private void ShowSummary()
     {
-        int nHeight = 6;
+        int literalKey = 6;
         try
         {
             StringBuilder message = new StringBuilder();
 
-            if (!IsSupportedVersion() || IsOptionEnabled())
+            if (!IsSupportedVersion() || IsLm130OrEarlierSelected())
             {
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_92759", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_92759", literalKey));
                 message.AppendLine(string.Empty);
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_64210", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_64210", literalKey));
                 message.AppendLine(string.Empty);
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_29609", nHeight));
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_39999", nHeight));
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_64315", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_29609", literalKey));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_39999", literalKey));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_64315", literalKey));
                 message.AppendLine(string.Empty);
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_24495", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_24495", literalKey));
                 message.AppendLine(string.Empty);
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_83289", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_83289", literalKey));
                 message.AppendLine(string.Empty);
             }
 
-            if (!IsSupportedVersion() || IsPrimaryMode())
+            if (!IsSupportedVersion() || IsLm130OrLm142Selected())
             {
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_67990", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_67990", literalKey));
                 message.AppendLine(string.Empty);
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_34269", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_34269", literalKey));
                 message.AppendLine(string.Empty);
             }
 
-            if (!IsSupportedVersion() || IsSixNotSelected())
+            if (!IsSupportedVersion() || IsLm142Selected())
             {
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_39389", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_39389", literalKey));
                 message.AppendLine(string.Empty);
-                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_82001", nHeight));
+                message.AppendLine(LiteralProvider.b("Z1014400J/USL/BIOS_82001", literalKey));
                 message.AppendLine(string.Empty);
             }
 
-            MessageBox.Show(message.ToString(), LiteralProvider.b("Z1014400J/USFL/BIOS_18932", nHeight), MessageBoxButtons.OK);
+            MessageBox.Show(message.ToString(), LiteralProvider.b("Z1014400J/USFL/BIOS_18932", literalKey), MessageBoxButtons.OK);
         }
         catch (Exception hlm)
         {
-            LogEntry(null, hlm.Message);
+            LogError(null, hlm.Message);
         }
     }
 
-    private void LoadPages()
+    private void LoadAddresses()
     {
-        dataSource.d();
-        pendingItems = dataSource.c();
+        addressList.d();
+        listedAddresses = addressList.c();
     }
 
-    private void ApplyPages()
+    private void ShowAddresses()
     {
-        presenter.eq(pendingItems);
+        addressListView.eq(listedAddresses);
     }
 }

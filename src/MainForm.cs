@@ -7,44 +7,43 @@ using Microsoft.Win32;
 
 public partial class MainForm : Form
 {
-    private static readonly string Caption = "yyyy-MM-dd HH:mm:ss";
-    private static readonly string ReadOnlyKey = @"SOFTWARE\SetupTool";
+    private static readonly string TimestampFormat = "yyyy-MM-dd HH:mm:ss";
+    private static readonly string ToolFolderKeyPath = @"SOFTWARE\SetupTool";
     private static readonly string Prefix = "    ";
     private static readonly char[] invalidChars = { '<', '>', '&', '"', '\'' };
-    private const string Header = "<?xml version=\"1.0\" encoding=\"utf-8\"?><SetupTool />";
-    private const string Footer = Header;
-    private static bool IsEnabled;
+    private const string EmptyDocument = "<?xml version=\"1.0\" encoding=\"utf-8\"?><SetupTool />";
+    private static bool isLogOpen;
     private static LogEventHandler logHandlers;
 
-    private bool IsLoaded;
-    private bool IsCompact;
+    private bool isAccepted;
+    private bool isCancelled;
     private bool hasPendingEdit;
     private bool isIpFieldsEnabled;
-    private string currentKey;
-    private string keyAlpha;
-    private string keyBeta;
-    private string keyGamma;
-    private string keyDelta;
-    private string Title = "";
+    private string versionArgument;
+    private string savedCacheMode;
+    private string savedSpecifiedAddressType;
+    private string savedServerAddress;
+    private string savedNetworkClass;
+    private string logFolder = "";
     private string applicationName;
-    private string companyName;
-    private string productName;
-    private SetupTool.AddressList dataSource = new SetupTool.AddressList();
-    private SetupTool.AddressListView presenter;
-    private System.Collections.ArrayList pendingItems;
+    private string osDescription;
+    private string osVersion;
+    private SetupTool.AddressList addressList = new SetupTool.AddressList();
+    private SetupTool.AddressListView addressListView;
+    private System.Collections.ArrayList listedAddresses;
 
     public MainForm()
     {
         InitializeComponent();
-        BindRadioEvents();
-        BindRadioEvents2();
-        InitializeForm2();
+        BindCacheModeEvents();
+        BindVersionEvents();
+        InitializeToolTips();
         ParseArguments(Environment.GetCommandLineArgs());
-        SetupRegistry.LoadConfiguration(currentKey);
-        keyAlpha = SetupRegistry.GetEdition();
-        keyBeta = SetupRegistry.GetSpecifiedAddressType();
-        keyGamma = SetupRegistry.GetServerAddress();
-        keyDelta = SetupRegistry.GetNetworkClass();
+        SetupRegistry.LoadConfiguration(versionArgument);
+        savedCacheMode = SetupRegistry.GetEdition();
+        savedSpecifiedAddressType = SetupRegistry.GetSpecifiedAddressType();
+        savedServerAddress = SetupRegistry.GetServerAddress();
+        savedNetworkClass = SetupRegistry.GetNetworkClass();
         LocalizeRadioButtons();
         RefreshVersionSelection();
         ApplyTabState();
@@ -76,7 +75,7 @@ public partial class MainForm : Form
 
     private void ConfirmClose (object sender, FormClosingEventArgs e)
     {
-        if (IsLoaded || IsCompact)
+        if (isAccepted || isCancelled)
         {
             return;
         }
@@ -107,7 +106,7 @@ public partial class MainForm : Form
         }
 
         e.Cancel = true;
-        if (this.IsSixNotSelected())
+        if (this.IsLm142Selected())
         {
             int index = this.GetTabIndex(gridPage, -1);
             if (index != -1)
@@ -115,7 +114,7 @@ public partial class MainForm : Form
                 mainTabs.SelectedIndex = index;
             }
         }
-        else if (this.IsOptionEnabled())
+        else if (this.IsLm130OrEarlierSelected())
         {
             if (this.GetTabIndex(addressPage, -1) != -1)
             {
@@ -126,7 +125,7 @@ public partial class MainForm : Form
 
     public bool ParseArguments (string[] args)
     {
-        currentKey = "";
+        versionArgument = "";
         if (args == null || args.Length < 1)
         {
             LogWarning("");
@@ -149,7 +148,7 @@ public partial class MainForm : Form
                     value = "";
                 }
 
-                currentKey = value;
+                versionArgument = value;
                 handled = true;
             }
             else if (string.Compare(name, CommandLine.SilentSwitch, true) == 0)
@@ -183,23 +182,23 @@ public partial class MainForm : Form
 
     private void RefreshAll (object sender, EventArgs e)
     {
-        this.LoadPages();
-        this.ApplyPages();
+        this.LoadAddresses();
+        this.ShowAddresses();
         this.LoadSpecifiedType();
     }
 
     private void ReleaseResources (object sender, EventArgs e)
     {
         FileLogger.f();
-        IsEnabled = false;
+        isLogOpen = false;
     }
 
-    private void SaveSettings (object sender, EventArgs e)
+    private void OnFormLoad (object sender, EventArgs e)
     {
         ResolveLogFolder();
     }
 
-    private void LoadSettings (object sender, EventArgs e)
+    private void OnChooseLogFolderClick (object sender, EventArgs e)
     {
         ChooseLogFolder();
     }
@@ -213,62 +212,52 @@ public partial class MainForm : Form
             return;
         }
 
-        IsLoaded = true;
+        isAccepted = true;
         this.DialogResult = DialogResult.OK;
         this.Close();
     }
 
-    private void ShowTimestampedMessage (object sender, EventArgs e)
+    private void OnBuildTimeClick (object sender, EventArgs e)
     {
         this.Update();
         try
         {
-            MessageBox.Show("" + GetBuildTimeText() + "" + DateTime.Now.ToString(Caption, DateTimeFormatInfo.InvariantInfo), "", MessageBoxButtons.OK);
+            MessageBox.Show("" + GetBuildTimeText() + "" + DateTime.Now.ToString(TimestampFormat, DateTimeFormatInfo.InvariantInfo), "", MessageBoxButtons.OK);
         }
         catch { }
     }
 
-    private void RunPostLoadStep (object sender, EventArgs e)
-    {
-        StoreSpecifiedType();
-    }
-
-    private void RunSecondaryStep (object sender, EventArgs e)
-    {
-        StoreServerAddress();
-    }
-
-    private void RunQueuedStep (object sender, EventArgs e)
+    private void OnAboutClick (object sender, EventArgs e)
     {
         ShowAboutMessage();
     }
 
-    private void RunDeferredStep (object sender, EventArgs e)
+    private void OnVersionInformationClick (object sender, EventArgs e)
     {
-        ShowHelp();
+        ShowVersionInformation();
     }
 
-    private void RunCleanupStep (object sender, EventArgs e)
+    private void OnBuildReportClick (object sender, EventArgs e)
     {
         BuildReport();
     }
 
-    private void RunInitStep (object sender, EventArgs e)
+    private void OnSummaryClick (object sender, EventArgs e)
     {
         ShowSummary();
     }
 
-    private void RunRefreshStep (object sender, EventArgs e)
+    private void OnInformationClick (object sender, EventArgs e)
     {
         ShowInfoMessage();
     }
 
-    private void RunFinalStep (object sender, EventArgs e)
+    private void OnReportClick (object sender, EventArgs e)
     {
         ShowReport();
     }
 
-    private void RunShutdownStep (object sender, EventArgs e)
+    private void OnRegisterClick (object sender, EventArgs e)
     {
         RegisterStartupPath();
     }
@@ -286,7 +275,7 @@ public partial class MainForm : Form
                 baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 if (baseKey != null)
                 {
-                    subKey = baseKey.OpenSubKey(ReadOnlyKey, false);
+                    subKey = baseKey.OpenSubKey(ToolFolderKeyPath, false);
                     if (subKey != null && string.Compare((string)subKey.GetValue(""), folder, true) == 0)
                     {
                         registered = true;
@@ -319,7 +308,7 @@ public partial class MainForm : Form
                 baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 if (baseKey != null)
                 {
-                    subKey = baseKey.CreateSubKey(ReadOnlyKey);
+                    subKey = baseKey.CreateSubKey(ToolFolderKeyPath);
                     if (subKey != null)
                     {
                         subKey.SetValue("", folder, RegistryValueKind.String);

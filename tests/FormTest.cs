@@ -89,7 +89,7 @@ public abstract class FormTest : IDisposable
     {
         using (RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
         {
-            return machine.OpenSubKey((string)GetStatic(typeof(MainForm), "ReadOnlyKey"));
+            return machine.OpenSubKey((string)GetStatic(typeof(MainForm), "ToolFolderKeyPath"));
         }
     }
 
@@ -100,7 +100,7 @@ public abstract class FormTest : IDisposable
         Registry.LocalMachine.DeleteValue("", false);
         using (RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
         {
-            machine.DeleteSubKeyTree((string)GetStatic(typeof(MainForm), "ReadOnlyKey"), false);
+            machine.DeleteSubKeyTree((string)GetStatic(typeof(MainForm), "ToolFolderKeyPath"), false);
         }
     }
 
@@ -108,7 +108,7 @@ public abstract class FormTest : IDisposable
     {
         if (form != null && !form.IsDisposed)
         {
-            typeof(MainForm).GetField("IsCompact", Hidden).SetValue(form, true);
+            typeof(MainForm).GetField("isCancelled", Hidden).SetValue(form, true);
             form.Close();
             form.Dispose();
         }

@@ -54,7 +54,7 @@ public class RuleTests : FormTest
         grid.Rows.Add();
         grid.Rows[0].Cells[2].Value = "24";
         grid.Rows[1].Cells[0].Value = "a<b";
-        MethodInfo leaveRow = typeof(MainForm).GetMethod("OnRowSelected", Hidden);
+        MethodInfo leaveRow = typeof(MainForm).GetMethod("OnRowValidating", Hidden);
         leaveRow.Invoke(Form, new object[] { grid, new DataGridViewCellCancelEventArgs(0, 0) });
         leaveRow.Invoke(Form, new object[] { grid, new DataGridViewCellCancelEventArgs(0, 1) });
         Assert.Equal("", grid.Rows[0].ErrorText ?? "");
