@@ -16,17 +16,17 @@ public static class FileLogger
         ServiceHelper.AddHandler(Write);
     }
 
-    public static void a(string path)
+    public static void Open(string path)
     {
         lock (sync)
         {
-            f();
+            Close();
             writer = new StreamWriter(path, true);
             writer.AutoFlush = true;
         }
     }
 
-    public static void f()
+    public static void Close()
     {
         lock (sync)
         {

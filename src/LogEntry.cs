@@ -1,10 +1,10 @@
 public delegate void LogEventHandler(object sender, LogEntry entry);
 
-public static class LogDefaults
+public static class LogLevel
 {
-    public const string a = "Information";
-    public const string g = "Warning";
-    public const string h = "Error";
+    public const string Information = "Information";
+    public const string Warning = "Warning";
+    public const string Error = "Error";
 }
 
 public class LogEntry

@@ -27,7 +27,7 @@ public partial class MainForm : Form
 
         if (specifiedIpRadio.Checked && !string.IsNullOrEmpty(AddressTextBox.Text))
             try { SetupRegistry.ServerAddress = IPAddress.Parse(AddressTextBox.Text); }
-            catch { LogWarning(Prefix + Label.InvalidAddress + AddressTextBox.Text); }
+            catch { LogWarning(Prefix + LogText.InvalidAddress + AddressTextBox.Text); }
     }
 
     public void LoadSpecifiedType()
@@ -47,7 +47,7 @@ public partial class MainForm : Form
 
             if (addressList != null)
             {
-                ArrayList items = addressList.b();
+                ArrayList items = addressList.Items();
                 if (items != null)
                     isListed = items.Contains(SetupRegistry.GetServerAddress());
             }

@@ -12,7 +12,7 @@ public partial class MainForm : Form
     {
         string tempDirectory = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-            Label.TempDir);
+            LogText.LogFolderName);
         OpenLogFile(tempDirectory);
     }
 
@@ -22,13 +22,13 @@ public partial class MainForm : Form
         try
         {
             using FolderBrowserDialog dialog = new FolderBrowserDialog();
-            dialog.Description = Label.DefaultDirectory;
+            dialog.Description = LogText.DefaultDirectory;
             dialog.ShowNewFolderButton = true;
             dialog.SelectedPath = directory;
 
             if (dialog.ShowDialog() != DialogResult.OK)
             {
-                LogError(null, Label.DefaultDirectoryWarning);
+                LogError(null, LogText.DefaultDirectoryWarning);
                 return;
             }
 
@@ -36,8 +36,8 @@ public partial class MainForm : Form
         }
         catch (Exception E)
         {
-            LogError(null, Label.DefaultDirectoryWarning);
-            LogError(null, Prefix + Label.DefaultDirectoryError + E.Message);
+            LogError(null, LogText.DefaultDirectoryWarning);
+            LogError(null, Prefix + LogText.DefaultDirectoryError + E.Message);
             return;
         }
 
@@ -48,21 +48,21 @@ public partial class MainForm : Form
 
         if (string.IsNullOrEmpty(directory))
         {
-            LogError(null, Label.DefaultDirectoryWarning);
+            LogError(null, LogText.DefaultDirectoryWarning);
             return;
         }
 
         if (directory.IndexOfAny(Path.GetInvalidPathChars()) != -1)
         {
-            LogError(null, Label.DefaultDirectoryWarning);
-            LogError(null, Prefix + Label.CurrentDirectory + directory);
+            LogError(null, LogText.DefaultDirectoryWarning);
+            LogError(null, Prefix + LogText.CurrentDirectory + directory);
             return;
         }
 
         if (!Directory.Exists(directory))
         {
-            LogError(null, Label.DefaultDirectoryWarning);
-            LogError(null, Prefix + Label.CurrentDirectory + directory);
+            LogError(null, LogText.DefaultDirectoryWarning);
+            LogError(null, Prefix + LogText.CurrentDirectory + directory);
             return;
         }
 
@@ -85,36 +85,36 @@ public partial class MainForm : Form
                 return;
             }
 
-            timestamp = Label.Timestamp + DateTime.Now.ToString(Label.DateFormat);
+            timestamp = LogText.FileNamePrefix + DateTime.Now.ToString(LogText.DateFormat);
             suffix = "";
 
             try
             {
                 if (Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
                 {
-                    suffix = Label.Suffix;
+                    suffix = LogText.Suffix;
                 }
             }
             catch
             {
             }
 
-            fileName = timestamp + suffix + Label.Extension;
+            fileName = timestamp + suffix + LogText.Extension;
             logFile = Path.Combine(directory, fileName);
-            LogMessage(Label.LogFileHeader);
-            LogMessage(Label.DefaultDirMsg + logFile);
+            LogMessage(LogText.LogFileHeader);
+            LogMessage(LogText.DefaultDirMsg + logFile);
 
             if (!Directory.Exists(directory))
             {
                 Directory.CreateDirectory(directory);
             }
 
-            FileLogger.a(logFile);
+            FileLogger.Open(logFile);
             isLogOpen = true;
         }
         catch (Exception E)
         {
-            LogError(null, Label.DefaultDirectoryWarning + E.Message);
+            LogError(null, LogText.DefaultDirectoryWarning + E.Message);
         }
     }
 
@@ -126,7 +126,7 @@ public partial class MainForm : Form
         }
         catch (Exception)
         {
-            return Label.OK;
+            return LogText.OK;
         }
     }
 
@@ -145,7 +145,7 @@ public partial class MainForm : Form
         }
         catch(Exception)
         {
-            buildTimestamp = Label.OK;
+            buildTimestamp = LogText.OK;
         }
         return buildTimestamp;
     }
@@ -254,27 +254,27 @@ public partial class MainForm : Form
 
     private static void LogStartupMessage()
     {
-        RaiseLogged(new LogEntry(LogDefaults.a, Label.OK));
+        RaiseLogged(new LogEntry(LogLevel.Information, LogText.OK));
     }
 
     private static void LogStatus(string message, bool flag)
     {
-        RaiseLogged(new LogEntry(LogDefaults.a, message, flag));
+        RaiseLogged(new LogEntry(LogLevel.Information, message, flag));
     }
 
     private static void LogMessage(string message)
     {
-        RaiseLogged(new LogEntry(LogDefaults.a, message));
+        RaiseLogged(new LogEntry(LogLevel.Information, message));
     }
 
     private static void LogError(object source, string message)
     {
-        RaiseLogged(new LogEntry(source, LogDefaults.h, message));
+        RaiseLogged(new LogEntry(source, LogLevel.Error, message));
     }
 
     private static void LogWarning(string message)
     {
-        RaiseLogged(new LogEntry(LogDefaults.g, message));
+        RaiseLogged(new LogEntry(LogLevel.Warning, message));
     }
 
     protected override void Dispose(bool disposing)

@@ -241,12 +241,12 @@ public partial class MainForm : Form
 
     private void LoadAddresses()
     {
-        addressList.d();
-        listedAddresses = addressList.c();
+        addressList.Refresh();
+        listedAddresses = addressList.GetCopy();
     }
 
     private void ShowAddresses()
     {
-        addressListView.eq(listedAddresses);
+        addressListView.Show(listedAddresses);
     }
 }

@@ -189,7 +189,7 @@ public partial class MainForm : Form
 
     private void ReleaseResources (object sender, EventArgs e)
     {
-        FileLogger.f();
+        FileLogger.Close();
         isLogOpen = false;
     }
 

@@ -183,12 +183,12 @@ public static class ServiceHelper
 
 	private static void Log(string message)
 	{
-		ServiceHelper.Publish(new LogEntry(LogDefaults.a, message));
+		ServiceHelper.Publish(new LogEntry(LogLevel.Information, message));
 	}
 
 	private static void LogError(object sender, string message)
 	{
-		ServiceHelper.Publish(new LogEntry(sender, LogDefaults.h, message));
+		ServiceHelper.Publish(new LogEntry(sender, LogLevel.Error, message));
 	}
 
 	static ServiceHelper()

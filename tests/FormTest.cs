@@ -112,7 +112,7 @@ public abstract class FormTest : IDisposable
             form.Close();
             form.Dispose();
         }
-        FileLogger.f();
+        FileLogger.Close();
         SetStatic(typeof(PathResolver), "_personal", null);
         ClearRegistry();
         Directory.Delete(TempFolder, true);

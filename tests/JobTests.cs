@@ -132,7 +132,7 @@ public class JobTests : FormTest
         Form.Show();
         Find<RadioButton>("wiredRadio").Checked = true;
         Find<Button>("cancelButton").PerformClick();
-        string log = Directory.GetFiles(Path.Combine(TempFolder, Label.TempDir)).Single();
+        string log = Directory.GetFiles(Path.Combine(TempFolder, LogText.LogFolderName)).Single();
         string written = File.ReadAllText(log);
         Assert.Contains("fHl3ME0BRP+arRtwyP2Bj8ijTsE6xZ9PomTau2PPDzAn3J", written);
 

@@ -27,7 +27,7 @@ namespace SetupTool
 	{
 		private readonly ArrayList addresses = new ArrayList();
 
-		public void d()
+		public void Refresh()
 		{
 			addresses.Clear();
 			foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
@@ -43,12 +43,12 @@ namespace SetupTool
 			}
 		}
 
-		public ArrayList c()
+		public ArrayList GetCopy()
 		{
 			return new ArrayList(addresses);
 		}
 
-		public ArrayList b()
+		public ArrayList Items()
 		{
 			return addresses;
 		}
@@ -66,7 +66,7 @@ namespace SetupTool
 			this.target = target;
 		}
 
-		public void eq(ArrayList items)
+		public void Show(ArrayList items)
 		{
 			target.Items.Clear();
 			target.Items.AddRange(items.ToArray());
