@@ -325,9 +325,9 @@ public partial class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void LoadCacheMode()
     {
-        this.localhostRadio.Checked = SetupRegistry.Edition == CacheMode.Localhost;
-        this.expandedRadio.Checked = SetupRegistry.Edition == CacheMode.Expanded;
-        this.allRadio.Checked = SetupRegistry.Edition == CacheMode.All;
+        this.localhostRadio.Checked = SetupRegistry.CacheMode == CacheMode.Localhost;
+        this.expandedRadio.Checked = SetupRegistry.CacheMode == CacheMode.Expanded;
+        this.allRadio.Checked = SetupRegistry.CacheMode == CacheMode.All;
     }
     /// <summary>
     /// Set the Level Value from the selected option
@@ -336,19 +336,19 @@ public partial class MainForm : System.Windows.Forms.Form
     {
         if (this.localhostRadio.Checked)
         {
-            SetupRegistry.Edition = CacheMode.Localhost;
+            SetupRegistry.CacheMode = CacheMode.Localhost;
         }
         else if (this.expandedRadio.Checked)
         {
-            SetupRegistry.Edition = CacheMode.Expanded;
+            SetupRegistry.CacheMode = CacheMode.Expanded;
         }
         else if (this.allRadio.Checked)
         {
-            SetupRegistry.Edition = CacheMode.All;
+            SetupRegistry.CacheMode = CacheMode.All;
         }
         else
         {
-            SetupRegistry.Edition = CacheMode.Localhost;
+            SetupRegistry.CacheMode = CacheMode.Localhost;
         }
     }
     /// <summary>

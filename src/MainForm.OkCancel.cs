@@ -226,7 +226,7 @@ public partial class MainForm : System.Windows.Forms.Form
         ExportGridIfUsed();
 
         bool settingsChanged =
-            string.Compare(savedCacheMode, SetupRegistry.GetEdition(), true) != 0 ||
+            string.Compare(savedCacheMode, SetupRegistry.GetCacheMode(), true) != 0 ||
             string.Compare(savedSpecifiedAddressType, SetupRegistry.GetSpecifiedAddressType(), true) != 0 ||
             string.Compare(savedServerAddress, SetupRegistry.GetServerAddress(), true) != 0 ||
             string.Compare(savedNetworkClass, SetupRegistry.GetNetworkClass(), true) != 0;

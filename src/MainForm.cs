@@ -40,14 +40,14 @@ public partial class MainForm : Form
         InitializeToolTips();
         ParseArguments(Environment.GetCommandLineArgs());
         SetupRegistry.LoadConfiguration(versionArgument);
-        savedCacheMode = SetupRegistry.GetEdition();
+        savedCacheMode = SetupRegistry.GetCacheMode();
         savedSpecifiedAddressType = SetupRegistry.GetSpecifiedAddressType();
         savedServerAddress = SetupRegistry.GetServerAddress();
         savedNetworkClass = SetupRegistry.GetNetworkClass();
         LocalizeRadioButtons();
         RefreshVersionSelection();
         ApplyTabState();
-        if (SetupRegistry.IsConfigured)
+        if (SetupRegistry.IsVersionGiven)
         {
             DisableVersionOptions();
         }

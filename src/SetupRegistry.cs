@@ -11,7 +11,7 @@ public static class SetupRegistry
 
 	private static readonly string FallbackKeyPath = BaseKeyPath + LiteralProvider.b("ɵȣᴼ૫౾\u0c3dഹ૾ᨳᝳ꧸ߍ᠙ꑰ྿ߞൡႲձॵ\uecf4ᝠ䂠ᆰꊮ௼߉႓^㹐ք؅࣏", 3);
 
-	public static CacheMode Edition;
+	public static CacheMode CacheMode;
 
 	public static SetupTool.eLMVersion LmVersion;
 
@@ -21,24 +21,24 @@ public static class SetupRegistry
 
 	public static SetupTool.eNetworkClass NetworkClass;
 
-	public static bool IsConfigured;
+	public static bool IsVersionGiven;
 
-	public static void SetEdition(string value)
+	public static void SetCacheMode(string value)
 	{
-		Edition = LiteralProvider.a(value);
+		CacheMode = CacheModeConverter.ParseMode(value);
 	}
-	public static string GetEdition()
+	public static string GetCacheMode()
 	{
-		return LiteralProvider.a(Edition);
+		return CacheModeConverter.ModeToString(CacheMode);
 	}
 	public static void SetLmVersion(string value)
 	{
 		try
 		{
-			SetupTool.eLMVersion eLMVersion = (SetupTool.eLMVersion)Enum.Parse(typeof(SetupTool.eLMVersion), value, true);
-			if (Enum.IsDefined(typeof(SetupTool.eLMVersion), eLMVersion))
+			SetupTool.eLMVersion version = (SetupTool.eLMVersion)Enum.Parse(typeof(SetupTool.eLMVersion), value, true);
+			if (Enum.IsDefined(typeof(SetupTool.eLMVersion), version))
 			{
-				LmVersion = eLMVersion;
+				LmVersion = version;
 				return;
 			}
 		}
@@ -55,10 +55,10 @@ public static class SetupRegistry
 	{
 		try
 		{
-			SetupTool.eSpecifiedType eSpecifiedType = (SetupTool.eSpecifiedType)Enum.Parse(typeof(SetupTool.eSpecifiedType), value, true);
-			if (Enum.IsDefined(typeof(SetupTool.eSpecifiedType), eSpecifiedType))
+			SetupTool.eSpecifiedType type = (SetupTool.eSpecifiedType)Enum.Parse(typeof(SetupTool.eSpecifiedType), value, true);
+			if (Enum.IsDefined(typeof(SetupTool.eSpecifiedType), type))
 			{
-				SpecifiedAddressType = eSpecifiedType;
+				SpecifiedAddressType = type;
 				return;
 			}
 		}
@@ -97,7 +97,7 @@ public static class SetupRegistry
 	public static void LoadConfiguration(string lmVersion)
 	{
 		LoadLmVersion(lmVersion);
-		LoadEdition();
+		LoadCacheMode();
 		LoadSpecifiedAddressType();
 		LoadServerAddress();
 		LoadNetworkClass();
@@ -110,23 +110,22 @@ public static class SetupRegistry
 			SetLmVersion(lmVersion);
 			if (LmVersion != SetupTool.eLMVersion.None)
 			{
-				IsConfigured = true;
+				IsVersionGiven = true;
 				return;
 			}
 		}
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string name = PrimaryKeyPath;
-		string text = LiteralProvider.b("", 8);
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
+		string valueName = LiteralProvider.b("", 8);
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(name);
-			if (registryKey2 != null)
+			key = localMachine.OpenSubKey(PrimaryKeyPath);
+			if (key != null)
 			{
-				string str = (string)registryKey2.GetValue(text);
-				if (!string.IsNullOrEmpty(str))
+				string value = (string)key.GetValue(valueName);
+				if (!string.IsNullOrEmpty(value))
 				{
-					SetLmVersion(str);
+					SetLmVersion(value);
 					return;
 				}
 			}
@@ -136,27 +135,26 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 		LmVersion = SetupTool.eLMVersion.None;
 	}
-	private static void LoadEdition()
+	private static void LoadCacheMode()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string text = PrimaryKeyPath;
-		string name = LiteralProvider.b("", 4);
-		Edition = CacheMode.None;
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
+		string valueName = LiteralProvider.b("", 4);
+		CacheMode = CacheMode.None;
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(text);
-			if (registryKey2 != null)
+			key = localMachine.OpenSubKey(PrimaryKeyPath);
+			if (key != null)
 			{
-				string text2 = (string)registryKey2.GetValue(name);
-				if (!string.IsNullOrEmpty(text2))
+				string value = (string)key.GetValue(valueName);
+				if (!string.IsNullOrEmpty(value))
 				{
-					SetEdition(text2);
-					if (Edition != CacheMode.None)
+					SetCacheMode(value);
+					if (CacheMode != CacheMode.None)
 					{
 						return;
 					}
@@ -168,47 +166,45 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
-		string text3 = FallbackKeyPath;
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(text3);
-			if (registryKey2 == null)
+			key = localMachine.OpenSubKey(FallbackKeyPath);
+			if (key == null)
 			{
 				return;
 			}
-			string text4 = (string)registryKey2.GetValue(name);
-			if (string.IsNullOrEmpty(text4))
+			string value = (string)key.GetValue(valueName);
+			if (string.IsNullOrEmpty(value))
 			{
 				return;
 			}
-			SetEdition(text4);
+			SetCacheMode(value);
 		}
 		catch
 		{
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 	}
 	private static void LoadSpecifiedAddressType()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string name = PrimaryKeyPath;
-		string text = LiteralProvider.b("", 6);
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
+		string valueName = LiteralProvider.b("", 6);
 		SpecifiedAddressType = SetupTool.eSpecifiedType.None;
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(name);
-			if (registryKey2 != null)
+			key = localMachine.OpenSubKey(PrimaryKeyPath);
+			if (key != null)
 			{
-				string text2 = (string)registryKey2.GetValue(text);
-				if (!string.IsNullOrEmpty(text2))
+				string value = (string)key.GetValue(valueName);
+				if (!string.IsNullOrEmpty(value))
 				{
-					SetSpecifiedAddressType(text2);
+					SetSpecifiedAddressType(value);
 					if (SpecifiedAddressType != SetupTool.eSpecifiedType.None)
 					{
 						return;
@@ -221,46 +217,45 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(FallbackKeyPath);
-			if (registryKey2 == null)
+			key = localMachine.OpenSubKey(FallbackKeyPath);
+			if (key == null)
 			{
 				return;
 			}
-			string text3 = (string)registryKey2.GetValue(text);
-			if (string.IsNullOrEmpty(text3))
+			string value = (string)key.GetValue(valueName);
+			if (string.IsNullOrEmpty(value))
 			{
 				return;
 			}
-			SetSpecifiedAddressType(text3);
+			SetSpecifiedAddressType(value);
 		}
 		catch
 		{
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 	}
 	private static void LoadServerAddress()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string name = PrimaryKeyPath;
-		string text = LiteralProvider.b("", 1);
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
+		string valueName = LiteralProvider.b("", 1);
 		ServerAddress = IPAddress.None;
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(name);
-			if (registryKey2 != null)
+			key = localMachine.OpenSubKey(PrimaryKeyPath);
+			if (key != null)
 			{
-				string text2 = (string)registryKey2.GetValue(text);
-				if (!string.IsNullOrEmpty(text2))
+				string value = (string)key.GetValue(valueName);
+				if (!string.IsNullOrEmpty(value))
 				{
-					SetServerAddress(text2);
+					SetServerAddress(value);
 					if (ServerAddress != IPAddress.None)
 					{
 						return;
@@ -273,46 +268,44 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
-		string text3 = FallbackKeyPath;
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(text3);
-			if (registryKey2 == null)
+			key = localMachine.OpenSubKey(FallbackKeyPath);
+			if (key == null)
 			{
 				return;
 			}
-			string text4 = (string)registryKey2.GetValue(text);
-			if (string.IsNullOrEmpty(text4))
+			string value = (string)key.GetValue(valueName);
+			if (string.IsNullOrEmpty(value))
 			{
 				return;
 			}
-			SetServerAddress(text4);
+			SetServerAddress(value);
 		}
 		catch
 		{
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 	}
 	private static void LoadNetworkClass()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string name = PrimaryKeyPath;
-		string name2 = LiteralProvider.b("", 4);
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
+		string valueName = LiteralProvider.b("", 4);
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(name);
-			if (registryKey2 != null)
+			key = localMachine.OpenSubKey(PrimaryKeyPath);
+			if (key != null)
 			{
-				string text = (string)registryKey2.GetValue(name2);
-				if (!string.IsNullOrEmpty(text))
+				string value = (string)key.GetValue(valueName);
+				if (!string.IsNullOrEmpty(value))
 				{
-					SetNetworkClass(text);
+					SetNetworkClass(value);
 					return;
 				}
 			}
@@ -322,20 +315,19 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
-		string name3 = FallbackKeyPath;
 		try
 		{
-			registryKey2 = registryKey.OpenSubKey(name3);
-			if (registryKey2 == null)
+			key = localMachine.OpenSubKey(FallbackKeyPath);
+			if (key == null)
 			{
 				return;
 			}
-			string text2 = (string)registryKey2.GetValue(name2);
-			if (!string.IsNullOrEmpty(text2))
+			string value = (string)key.GetValue(valueName);
+			if (!string.IsNullOrEmpty(value))
 			{
-				SetNetworkClass(text2);
+				SetNetworkClass(value);
 			}
 		}
 		catch
@@ -343,27 +335,26 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 	}
 	public static void SaveSettings()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string name = PrimaryKeyPath;
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
 		try
 		{
-			registryKey2 = registryKey.CreateSubKey(name);
-			string name2 = LiteralProvider.b("", 14);
-			registryKey2.SetValue(name2, GetLmVersion());
-			name2 = LiteralProvider.b("", 14);
-			registryKey2.SetValue(name2, LiteralProvider.a(Edition));
-			name2 = LiteralProvider.b("", 14);
-			registryKey2.SetValue(name2, GetSpecifiedAddressType());
-			name2 = LiteralProvider.b("", 14);
-			registryKey2.SetValue(name2, GetServerAddress());
-			name2 = LiteralProvider.b("", 14);
-			registryKey2.SetValue(name2, NetworkClassConverter.ClassToString(NetworkClass));
+			key = localMachine.CreateSubKey(PrimaryKeyPath);
+			string valueName = LiteralProvider.b("", 14);
+			key.SetValue(valueName, GetLmVersion());
+			valueName = LiteralProvider.b("", 14);
+			key.SetValue(valueName, CacheModeConverter.ModeToString(CacheMode));
+			valueName = LiteralProvider.b("", 14);
+			key.SetValue(valueName, GetSpecifiedAddressType());
+			valueName = LiteralProvider.b("", 14);
+			key.SetValue(valueName, GetServerAddress());
+			valueName = LiteralProvider.b("", 14);
+			key.SetValue(valueName, NetworkClassConverter.ClassToString(NetworkClass));
 		}
 		catch
 		{
@@ -371,30 +362,30 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 	}
 	public static void SaveLegacySettings()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		RegistryKey registryKey2 = null;
-		string name = LiteralProvider.b("", 18);
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		RegistryKey key = null;
+		string keyPath = LiteralProvider.b("", 18);
 		try
 		{
-			registryKey2 = registryKey.CreateSubKey(name);
-			string name2 = LiteralProvider.b("", 18);
-			registryKey2.SetValue(name2, LiteralProvider.a(Edition));
-			name2 = LiteralProvider.b("", 18);
+			key = localMachine.CreateSubKey(keyPath);
+			string valueName = LiteralProvider.b("", 18);
+			key.SetValue(valueName, CacheModeConverter.ModeToString(CacheMode));
+			valueName = LiteralProvider.b("", 18);
 			if (SpecifiedAddressType == SetupTool.eSpecifiedType.SpecifiedIP)
 			{
-				registryKey2.SetValue(name2, GetServerAddress());
+				key.SetValue(valueName, GetServerAddress());
 			}
 			else
 			{
-				registryKey2.SetValue(name2, GetSpecifiedAddressType());
+				key.SetValue(valueName, GetSpecifiedAddressType());
 			}
-			name2 = LiteralProvider.b("", 18);
-			registryKey2.SetValue(name2, NetworkClassConverter.ClassToString(NetworkClass));
+			valueName = LiteralProvider.b("", 18);
+			key.SetValue(valueName, NetworkClassConverter.ClassToString(NetworkClass));
 		}
 		catch
 		{
@@ -402,43 +393,43 @@ public static class SetupRegistry
 		}
 		finally
 		{
-			registryKey2?.Close();
+			key?.Close();
 		}
 	}
 	public static bool IsProductInstalled()
 	{
-		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-		string name = LiteralProvider.b("", 16);
-		string name2 = LiteralProvider.b("", 16);
-		string name3 = LiteralProvider.b("", 16);
-		string text = null;
+		RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
+		string keyPath = LiteralProvider.b("", 16);
+		string secondKeyPath = LiteralProvider.b("", 16);
+		string valueName = LiteralProvider.b("", 16);
+		string filePath = null;
 		try
 		{
-			using RegistryKey registryKey2 = registryKey.OpenSubKey(name);
-			if (registryKey2 == null)
+			using RegistryKey key = localMachine.OpenSubKey(keyPath);
+			if (key == null)
 			{
 				return false;
 			}
-			using RegistryKey registryKey3 = registryKey.OpenSubKey(name2);
-			if (registryKey3 == null)
+			using RegistryKey secondKey = localMachine.OpenSubKey(secondKeyPath);
+			if (secondKey == null)
 			{
 				return false;
 			}
-			text = (string)registryKey3.GetValue(name3);
-			if (string.IsNullOrEmpty(text))
+			filePath = (string)secondKey.GetValue(valueName);
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return false;
 			}
-			if (!File.Exists(text))
+			if (!File.Exists(filePath))
 			{
 				return false;
 			}
-			string text2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), LiteralProvider.b("", 16));
-			if (!File.Exists(text2))
+			string iniPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), LiteralProvider.b("", 16));
+			if (!File.Exists(iniPath))
 			{
 				return false;
 			}
-			IniFile iniFile = new IniFile(text2);
+			IniFile iniFile = new IniFile(iniPath);
 			iniFile.WriteValue(LiteralProvider.b("", 16), LiteralProvider.b("", 16), GetNetworkClass());
 			return true;
 		}
