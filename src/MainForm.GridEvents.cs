@@ -28,7 +28,7 @@ public partial class MainForm : Form
         }
         catch (Exception ex)
         {
-            LogError(null, SetupTool.Properties.Strings.setinf8 + ex.Message);
+            LogError(null, SetupTool.Properties.Strings.GridCellCheckError + ex.Message);
         }
     }
 
@@ -193,7 +193,7 @@ public partial class MainForm : Form
         }
         catch (Exception ex)
         {
-            LogError(null, SetupTool.Properties.Strings.setinf9);
+            LogError(null, SetupTool.Properties.Strings.GridFileReadError);
             LogError(null, LiteralProvider.b("", 12) + GetExportFilePath());
             LogError(null, ex.Message);
         }

@@ -10,7 +10,7 @@ internal static class Program
     [STAThread]
     private static void Main()
     {
-        var title = Settings.Temp.AppName();
+        var title = Settings.Messages.AppName();
         try
         {
             Application.EnableVisualStyles();
@@ -29,28 +29,28 @@ internal static class Program
         catch (FieldAccessException)
         {
             MessageBox.Show(
-               string.Format(Settings.Temp.AccessErrorFormat(), AppMessages.SETUP),
-               Settings.Temp.AccessError(), MessageBoxButtons.OK,
+               string.Format(Settings.Messages.AccessErrorFormat(), AppMessages.SETUP),
+               Settings.Messages.AccessError(), MessageBoxButtons.OK,
                MessageBoxIcon.Warning);
         }
         catch (InvalidOperationException)
         {
             MessageBox.Show(
-               string.Format(Settings.Temp.AccessErrorFormat(), AppMessages.SETUP),
-               Settings.Temp.AccessError(), MessageBoxButtons.OK,
+               string.Format(Settings.Messages.AccessErrorFormat(), AppMessages.SETUP),
+               Settings.Messages.AccessError(), MessageBoxButtons.OK,
                MessageBoxIcon.Warning);
         }
         catch (NotImplementedException ni)
         {
             MessageBox.Show(
-              Settings.Temp.UnexpectedException() + ni.Message,
-              Settings.Temp.UnexpectedError(),
+              Settings.Messages.UnexpectedException() + ni.Message,
+              Settings.Messages.UnexpectedError(),
               MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
         catch (Exception ex)
         {
             MessageBox.Show(
-                ex.Message + Settings.Temp.BreakCode() + AppMessages.SETUP + Settings.Temp.BreakCode(),
+                ex.Message + Settings.Messages.BreakCode() + AppMessages.SETUP + Settings.Messages.BreakCode(),
                title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     }
@@ -65,7 +65,7 @@ internal static class Program
 
             string info = msg + nl + nl + "Output:" + nl + Application.ProductVersion;
 
-            string caption = Settings.Temp.UnexpectedError();
+            string caption = Settings.Messages.UnexpectedError();
 
             dr = MessageBox.Show(info, caption, MessageBoxButtons.AbortRetryIgnore);
         }
@@ -87,8 +87,8 @@ internal static class Program
         {
             var msg = ExceptionFormatter.FormatUnhandledException(e);
             MessageBox.Show(msg, e.IsTerminating
-                                     ? Settings.Temp.UnexpectedError()
-                                     : Settings.Temp.InternalError(),
+                                     ? Settings.Messages.UnexpectedError()
+                                     : Settings.Messages.InternalError(),
                             MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1,
                             MessageBoxOptions.DefaultDesktopOnly);
         }

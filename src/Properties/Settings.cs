@@ -2,7 +2,7 @@ namespace SetupTool.Properties
 {
     internal static class Settings
     {
-        internal static class Temp
+        internal static class Messages
         {
             internal static string AppName()
             {
@@ -43,8 +43,8 @@ namespace SetupTool.Properties
 
     internal static class Strings
     {
-        internal const string setinf8 = "The grid cell could not be checked: ";
-        internal const string setinf9 = "The grid file could not be read.";
+        internal const string GridCellCheckError = "The grid cell could not be checked: ";
+        internal const string GridFileReadError = "The grid file could not be read.";
     }
 
     internal static class AppMessages
