@@ -8,8 +8,8 @@ using System.Text;
 /// </summary>
 public class PathResolver
 {
-    private static string _personal;
-    private static string _myDocuments;
+    private static string _commonDocuments;
+    private static string _programs;
 
     public static bool createFolder;
     private static int _lastError;
@@ -27,18 +27,18 @@ public class PathResolver
     /// <summary>
     /// An empty cached value is reported as null, so callers need only one check.
     /// </summary>
-    public static string GetCachedPath()
+    public static string GetCachedCommonDocuments()
     {
-        if ((_personal != null) && (_personal != ""))
-            return _personal;
+        if ((_commonDocuments != null) && (_commonDocuments != ""))
+            return _commonDocuments;
         else
             return null;
     }
 
-    public static string GetCachedSecondaryPath()
+    public static string GetCachedPrograms()
     {
-        if ((_myDocuments != null) && (_myDocuments != ""))
-            return _myDocuments;
+        if ((_programs != null) && (_programs != ""))
+            return _programs;
         else
             return null;
     }
@@ -85,8 +85,8 @@ public class PathResolver
     /// </summary>
     static PathResolver()
     {
-        _personal = null;
-        _myDocuments = null;
+        _commonDocuments = null;
+        _programs = null;
         createFolder = false;
         isOverridden = false;
         _baseName = "";
@@ -94,17 +94,17 @@ public class PathResolver
 
     /// <summary>
     /// This resets the recorded status before each lookup. Cached overrides win for CommonDocuments
-    /// (_personal) and Programs (_myDocuments). The user-name rewrite applies only to kinds listed
+    /// (_commonDocuments) and Programs (_programs). The user-name rewrite applies only to kinds listed
     /// in IsSpecialFolderAllowed, whether the path came from a cache or the OS.
     /// </summary>
     public static string ResolveFolder(FolderKind kind)
     {
-        Handle(0);
+        RecordStatus(0);
         string path = null;
-        if (kind == FolderKind.CommonDocuments && !string.IsNullOrEmpty(GetCachedPath()))
-            path = GetCachedPath();
-        else if (kind == FolderKind.Programs && !string.IsNullOrEmpty(GetCachedSecondaryPath()))
-            path = GetCachedSecondaryPath();
+        if (kind == FolderKind.CommonDocuments && !string.IsNullOrEmpty(GetCachedCommonDocuments()))
+            path = GetCachedCommonDocuments();
+        else if (kind == FolderKind.Programs && !string.IsNullOrEmpty(GetCachedPrograms()))
+            path = GetCachedPrograms();
         else
             path = GetFolder(kind);
 
@@ -147,7 +147,7 @@ public class PathResolver
     /// <summary>
     /// This only records the last status code; nothing is thrown.
     /// </summary>
-    private static void Handle(int hr)
+    private static void RecordStatus(int hr)
     {
         _lastError = hr;
     }
@@ -160,14 +160,14 @@ public class PathResolver
     {
         try
         {
-            Handle(0);
+            RecordStatus(0);
             // 260 characters is the classic MAX_PATH buffer size expected by
             // SHGetSpecialFolderPath.
             StringBuilder sb = new StringBuilder(260);
             // When createFolder is set, the shell may create the folder if it is missing.
             if (!SHGetSpecialFolderPath(IntPtr.Zero, sb, csidl, createFolder))
             {
-                Handle(Marshal.GetLastWin32Error());
+                RecordStatus(Marshal.GetLastWin32Error());
                 if (sb != null)
                 {
                     string temp = sb.ToString();
@@ -179,7 +179,7 @@ public class PathResolver
                             // A failed call can leave unusable text in the buffer, so it is
                             // cleared and an empty path is returned instead.
                             sb.Clear();
-                            Handle(2);
+                            RecordStatus(2);
                         }
                     }
                 }
@@ -189,7 +189,7 @@ public class PathResolver
         }
         catch
         {
-            Handle(1);
+            RecordStatus(1);
         }
 
         return "";

@@ -22,7 +22,7 @@ public abstract class FormTest : IDisposable
     {
         Directory.CreateDirectory(TempFolder);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", TempFolder);
-        SetStatic(typeof(PathResolver), "_personal", TempFolder);
+        SetStatic(typeof(PathResolver), "_commonDocuments", TempFolder);
         ClearRegistry();
     }
 
@@ -113,7 +113,7 @@ public abstract class FormTest : IDisposable
             form.Dispose();
         }
         FileLogger.Close();
-        SetStatic(typeof(PathResolver), "_personal", null);
+        SetStatic(typeof(PathResolver), "_commonDocuments", null);
         ClearRegistry();
         Directory.Delete(TempFolder, true);
     }

@@ -85,7 +85,7 @@ public class RuleTests : FormTest
     public void CachedFoldersWinOnlyForTheirKinds()
     {
         Assert.Equal(TempFolder, PathResolver.ResolveFolder(PathResolver.FolderKind.CommonDocuments));
-        SetStatic(typeof(PathResolver), "_myDocuments", TempFolder);
+        SetStatic(typeof(PathResolver), "_programs", TempFolder);
         try
         {
             Assert.Equal(TempFolder, PathResolver.ResolveFolder(PathResolver.FolderKind.Programs));
@@ -93,9 +93,9 @@ public class RuleTests : FormTest
         }
         finally
         {
-            SetStatic(typeof(PathResolver), "_myDocuments", null);
+            SetStatic(typeof(PathResolver), "_programs", null);
         }
-        SetStatic(typeof(PathResolver), "_personal", "");
+        SetStatic(typeof(PathResolver), "_commonDocuments", "");
         Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), PathResolver.ResolveFolder(PathResolver.FolderKind.CommonDocuments));
     }
 }
