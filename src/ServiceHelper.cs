@@ -24,16 +24,16 @@ public static class ServiceHelper
 					ServiceHelper.Log(ServiceHelper.logPrefix + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2));
 					return ServiceHelper.ServiceResult.Failed;
 				}
-				string text = "";
+				string message = "";
 				try
 				{
 					ServiceHelper.StopService(serviceController, displayName);
 					ServiceHelper.StartService(serviceController, displayName);
-					text = LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb\u3052\u22d5", 2) + displayName + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2);
-					ServiceHelper.Log(text);
+					message = LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb\u3052\u22d5", 2) + displayName + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2);
+					ServiceHelper.Log(message);
 					if (showMessages)
 					{
-						MessageBox.Show(text, LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2), MessageBoxButtons.OK);
+						MessageBox.Show(message, LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2), MessageBoxButtons.OK);
 					}
 					return ServiceHelper.ServiceResult.Cancelled;
 				}
@@ -47,9 +47,9 @@ public static class ServiceHelper
 					}
 					if (showMessages)
 					{
-						text = LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb\u3052\u22d5", 2) + displayName + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2);
-						text = text + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2) + ex.Message;
-						MessageBox.Show(text, LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						message = LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb\u3052\u22d5", 2) + displayName + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2);
+						message = message + LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2) + ex.Message;
+						MessageBox.Show(message, LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 2), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					return ServiceHelper.ServiceResult.Succeeded;
 				}
@@ -97,14 +97,14 @@ public static class ServiceHelper
 			}
 			serviceController.Stop();
 			int i = 0;
-			int num = 40;
-			while (serviceController.Status != ServiceControllerStatus.Stopped && i < num)
+			int maxPolls = 40;
+			while (serviceController.Status != ServiceControllerStatus.Stopped && i < maxPolls)
 			{
 				Thread.Sleep(250);
 				serviceController.Refresh();
 				i++;
 			}
-			if (i >= num)
+			if (i >= maxPolls)
 			{
 				throw new System.TimeoutException(LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 6));
 			}
@@ -118,14 +118,14 @@ public static class ServiceHelper
 		{
 			serviceController.Start();
 			int i = 0;
-			int num = 40;
-			while (serviceController.Status == ServiceControllerStatus.Stopped && i < num)
+			int maxPolls = 40;
+			while (serviceController.Status == ServiceControllerStatus.Stopped && i < maxPolls)
 			{
 				Thread.Sleep(250);
 				serviceController.Refresh();
 				i++;
 			}
-			if (i >= num)
+			if (i >= maxPolls)
 			{
 				throw new System.TimeoutException(LiteralProvider.b("\u1946\uf139\ua0d4\ua4b7\u96b8\ud5fb", 12));
 			}

@@ -55,48 +55,48 @@ public static class SystemInfo
 
     private static string ReadVersionFromRegistry(RegistryView view)
     {
-        string text = null;
-        RegistryKey registryKey2 = null;
+        string version = null;
+        RegistryKey key = null;
         if (view == RegistryView.Registry64 && !Environment.Is64BitOperatingSystem)
         {
             return null;
         }
         try
         {
-            var registryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view);
-            if (registryKey != null)
+            var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view);
+            if (baseKey != null)
             {
-                registryKey2 = registryKey.OpenSubKey(VersionKeyPath);
-                if (registryKey2 != null)
+                key = baseKey.OpenSubKey(VersionKeyPath);
+                if (key != null)
                 {
-                    text = (string)registryKey2.GetValue(PrimaryValueName);
-                    if (text != null)
+                    version = (string)key.GetValue(PrimaryValueName);
+                    if (version != null)
                     {
-                        text = text.Trim();
+                        version = version.Trim();
                     }
-                    if (string.IsNullOrEmpty(text))
+                    if (string.IsNullOrEmpty(version))
                     {
-                        text = (string)registryKey2.GetValue(FallbackValueName);
+                        version = (string)key.GetValue(FallbackValueName);
                     }
-                    if (text != null)
+                    if (version != null)
                     {
-                        text = text.Trim();
+                        version = version.Trim();
                     }
                 }
             }
         }
         catch
         {
-            text = null;
+            version = null;
         }
         finally
         {
-            if (registryKey2 != null)
+            if (key != null)
             {
-                registryKey2.Close();
+                key.Close();
             }
         }
-        return text;
+        return version;
     }
 
     public static string GetCurrentOsName()
