@@ -190,7 +190,7 @@ public partial class MainForm : System.Windows.Forms.Form
         string connectivityText = LiteralProvider.b("Test the connectivity of the environment", 14);
         string configText = LiteralProvider.b("Customer configuration file not found", 14);
         string biosText = LiteralProvider.b("Check the BIOS version", 14);
-        var toolTip1 = new System.Windows.Forms.ToolTip
+        var localhostToolTip = new System.Windows.Forms.ToolTip
         {
             AutoPopDelay = 5000,
             InitialDelay = 500,
@@ -198,7 +198,7 @@ public partial class MainForm : System.Windows.Forms.Form
             ShowAlways = true,
             IsBalloon = true
         };
-        var toolTip3 = new System.Windows.Forms.ToolTip
+        var expandedToolTip = new System.Windows.Forms.ToolTip
         {
             AutoPopDelay = 5000,
             InitialDelay = 500,
@@ -206,7 +206,7 @@ public partial class MainForm : System.Windows.Forms.Form
             ShowAlways = true,
             IsBalloon = true
         };
-        var toolTip4 = new System.Windows.Forms.ToolTip
+        var allToolTip = new System.Windows.Forms.ToolTip
         {
             AutoPopDelay = 5000,
             InitialDelay = 500,
@@ -214,9 +214,9 @@ public partial class MainForm : System.Windows.Forms.Form
             ShowAlways = true,
             IsBalloon = true
         };
-        toolTip1.SetToolTip(this.localhostRadio, connectivityText);
-        toolTip3.SetToolTip(this.expandedRadio, configText);
-        toolTip4.SetToolTip(this.allRadio, biosText);
+        localhostToolTip.SetToolTip(this.localhostRadio, connectivityText);
+        expandedToolTip.SetToolTip(this.expandedRadio, configText);
+        allToolTip.SetToolTip(this.allRadio, biosText);
     }
     private void BindCacheModeEvents()
     {

@@ -7,17 +7,17 @@ public partial class MainForm : Form
     #region "函數區"
 
     //找出字串子集出現次數
-    private static int CountChar(char c_subStr, string _SourceStirng)
+    private static int CountChar(char c_subStr, string _SourceString)
     {
         int _count = 0;
         try
         {
-            if (!String.IsNullOrEmpty(_SourceStirng))
+            if (!String.IsNullOrEmpty(_SourceString))
             {
-                int _lens = _SourceStirng.Length;
+                int _lens = _SourceString.Length;
                 for (int i=0; i < _lens;i++ )
                 {
-                    if (_SourceStirng[i] == c_subStr)
+                    if (_SourceString[i] == c_subStr)
                     {
                         _count++; 
                     }
@@ -166,22 +166,22 @@ public partial class MainForm : Form
 
     private bool ValidateGrid()
     {
-        bool _chang_or_not = false;
+        bool _usesGrid = false;
         string _MessageString = "";
 
         if (radioLm130.Checked == true)
         {
-            _chang_or_not = true;
+            _usesGrid = true;
             _MessageString = LiteralProvider.Get("", 8);
         }
 
         if (radioLm142.Checked == true && expandedRadio.Checked == true)
         {
-            _chang_or_not = true;
+            _usesGrid = true;
             _MessageString = LiteralProvider.Get("", 8);
         }
 
-        if (_chang_or_not == false)
+        if (_usesGrid == false)
         {
             return true;
         }
@@ -251,11 +251,11 @@ public partial class MainForm : Form
                 {
                     if (_rwcell.Count >= 2)
                     {
-                        string _type = (string)_rwcell[0].Value;
-                        string _ipd = (string)_rwcell[1].Value;
-                        string _subd = (string)_rwcell[2].Value;
+                        string _name = (string)_rwcell[0].Value;
+                        string _ip = (string)_rwcell[1].Value;
+                        string _prefix = (string)_rwcell[2].Value;
 
-                        if (ValidateAddressParts(_type, _ipd, _subd) && HasRequiredValues(_ipd, _subd))
+                        if (ValidateAddressParts(_name, _ip, _prefix) && HasRequiredValues(_ip, _prefix))
                         {
                             re_count = re_count + 1;
                         }

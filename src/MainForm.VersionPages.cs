@@ -233,9 +233,9 @@ public partial class MainForm : Form
 
             MessageBox.Show(message.ToString(), LiteralProvider.b("Z1014400J/USFL/BIOS_18932", literalKey), MessageBoxButtons.OK);
         }
-        catch (Exception hlm)
+        catch (Exception ex)
         {
-            LogError(null, hlm.Message);
+            LogError(null, ex.Message);
         }
     }
 
