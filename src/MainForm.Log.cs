@@ -186,7 +186,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void LoadProductInfo()
+    private void LoadSystemInfo()
     {
         this.OsDescription = SystemInfo.GetFullOsDescription();
         this.OsVersion = SystemInfo.GetRegistryVersion();

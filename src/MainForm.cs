@@ -54,7 +54,7 @@ public partial class MainForm : Form
         InitializeForm();
         LoadSpecifiedType();
         LoadGridData();
-        LoadProductInfo();
+        LoadSystemInfo();
     }
 
     private bool IsOptionSelected()
