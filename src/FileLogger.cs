@@ -1,14 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 
 /// <summary>
-/// Writes each logged entry of the form and of ServiceHelper to the open log file.
+/// Writes each logged entry of the form and of ServiceHelper to the open log file,
+/// keeping the entries logged while no file is open until one opens.
 /// </summary>
 public static class FileLogger
 {
     private static readonly object sync = new object();
     private static StreamWriter writer;
+    private static readonly List<string> keptLines = new List<string>();
 
     static FileLogger()
     {
@@ -23,6 +26,8 @@ public static class FileLogger
             Close();
             writer = new StreamWriter(path, true);
             writer.AutoFlush = true;
+            keptLines.ForEach(writer.WriteLine);
+            keptLines.Clear();
         }
     }
 
@@ -42,9 +47,14 @@ public static class FileLogger
     {
         lock (sync)
         {
+            string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + entry.Level + " " + entry.Message;
             if (writer != null)
             {
-                writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + entry.Level + " " + entry.Message);
+                writer.WriteLine(line);
+            }
+            else
+            {
+                keptLines.Add(line);
             }
         }
     }

@@ -34,6 +34,7 @@ public partial class MainForm : Form
 
     public MainForm()
     {
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FileLogger).TypeHandle);
         InitializeComponent();
         BindCacheModeEvents();
         BindVersionEvents();

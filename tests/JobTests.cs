@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -135,6 +136,9 @@ public class JobTests : FormTest
         string log = Directory.GetFiles(Path.Combine(TempFolder, LogText.LogFolderName)).Single();
         string written = File.ReadAllText(log);
         Assert.Contains("fHl3ME0BRP+arRtwyP2Bj8ijTsE6xZ9PomTau2PPDzAn3J", written);
+        string[] lines = File.ReadAllLines(log);
+        int header = Array.FindIndex(lines, line => line.EndsWith(" " + LogText.LogFileHeader));
+        Assert.InRange(header, 0, Array.FindLastIndex(lines, line => line.Contains("fHl3ME0BRP+arRtwyP2Bj8ijTsE6xZ9PomTau2PPDzAn3J")) - 1);
 
         using (MainForm next = new MainForm())
         {
